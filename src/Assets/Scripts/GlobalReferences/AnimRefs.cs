@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AnimRefs : MonoBehaviour {
+    public RuntimeAnimatorController dialogPanelControl; 
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// to be able to save List<int> to playerprefs
+public class ListType : MonoBehaviour
+{
+    public List<int> ints;
+    public ListType(List<int> newIntsList)
+    {
+        ints = newIntsList;
+    }
+}
