@@ -100,7 +100,7 @@ public class CouponRedeemer : MonoBehaviour
         string feedbackText = "Coupon exchanged. \n";
         if (givenCoins > 0)
         {
-            r.currencyManager.EarnCurrency(givenCoins, animate: false);
+            r.currencyManager.EarnCurrency(givenCoins, showAnim: false);
             feedbackText = (feedbackText + "Received " + givenCoins + " coins. \n");
         }
 

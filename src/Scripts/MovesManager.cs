@@ -99,7 +99,7 @@ public class MovesManager : MonoBehaviour {
 		return true;
 	}
 
-	public void UserMadeAMove(bool decrement, bool madeByFish) {
+	public void UserMadeAMove(bool decrement = true, bool madeByFish = true) {
 		Util.StopAllFlashing();
 		if (decrement) {
 			movesRemaining--;

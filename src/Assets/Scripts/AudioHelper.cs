@@ -77,7 +77,7 @@ public class AudioHelper : MonoBehaviour
 		r.audioPlayer.TryPlayMusic ();
 	}
 
-	public void TryPlayClaimPrizeSound(float volume, float pitch)
+	public void TryPlayClaimPrizeSound(float volume = 1, float pitch = 1)
 	{
 		if (r.audioMute.SoundMuted) {
 			return;

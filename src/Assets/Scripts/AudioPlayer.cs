@@ -66,7 +66,7 @@ public class AudioPlayer : MonoBehaviour
 		PlaySound (affirmationsAS, clip, volume, 0, 1, false, 0);
 	}
 
-	public AudioSource TryPlayUnitySystemSound(AudioClip clip, float volume, float pan, float pitch = 1, bool looping = false, int priority = 2)
+	public AudioSource TryPlayUnitySystemSound(AudioClip clip, float volume, float pan = 0, float pitch = 1, bool looping = false, int priority = 2)
 	{
 		if (clip == null) {
 			Debug.LogWarning ("no clip");

@@ -68,7 +68,7 @@ public class DialogAnims : MonoBehaviour {
 		return 					Mathf.Min (1, current);
 	}
 
-	public void Show (bool showSpriteScreen) {
+	public void Show (bool showSpriteScreen = false) {
 		SetRefs ();
 		CancelInvoke ();
 		entering = 		true;

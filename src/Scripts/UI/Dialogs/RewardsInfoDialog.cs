@@ -11,7 +11,7 @@ public class RewardsInfoDialog : MonoBehaviour {
 
     private DialogAnims dialogAnims;
     
-    public void SetupAndShow(string titleString, string descriptionString, bool levelUpType) {
+    public void SetupAndShow(string titleString, string descriptionString, bool levelUpType = true) {
         dialogAnims = GetComponent<DialogAnims>();
         levelUpIconGO.SetActive(levelUpType);
         starIconGO.SetActive(!levelUpType);

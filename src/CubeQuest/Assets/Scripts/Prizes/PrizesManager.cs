@@ -27,7 +27,7 @@ public class PrizesManager : MonoBehaviour
         }
 
         // Coins
-        if (prize.PrizeType == PrizeType.Coins)
+        if (prize.PrizeType == Prize.Type.Coin)
         {
             r.currencyManager.EarnCurrency(prize.PrizesCount, showCoinsAnim);
         }

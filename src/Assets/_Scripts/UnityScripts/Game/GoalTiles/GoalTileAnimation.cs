@@ -139,7 +139,7 @@ public class GoalTileAnimation : MonoBehaviour
         }
     }
 
-    public void SwimmerCollected(bool mermaid)
+    public void SwimmerCollected(bool mermaid = true)
     {
         isMermaid = mermaid;
         Step1ConvertTileToSwimmable(mermaid);

@@ -1,0 +1,23 @@
+using UnityEngine;
+using TMPro;
+
+// the map's button for the next level to play
+public class NextLevelButton : MonoBehaviour
+{
+    [Header("Set")]
+    public TextMeshProUGUI numberText;
+    public Transform[] starSlots;
+
+    GlobalRefs r;
+
+    void Start()
+    {
+        UpdateNumberText();
+    }
+
+    public void UpdateNumberText()
+    {
+        if (!r) { r = Util.GlobalRefs(); }
+        numberText.text = (r.score.HighestScoredLevel() + 1).ToString();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class PersistentPath
+{
+    public static string persistentDataPath
+    {
+        get { return Application.persistentDataPath; }
+    }
+}

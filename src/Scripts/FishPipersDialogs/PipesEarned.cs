@@ -1,0 +1,7 @@
+public enum PipesEarned
+{
+    none,
+    pipe1,
+    pipe2,
+    pipe3
+}
