@@ -72,6 +72,12 @@ public static class Build
         return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
+    // an inspector field the code keeps private ([SerializeField])
+    public static void Set(Component component, string field, object value)
+    {
+        component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(component, value);
+    }
+
     public static TextMeshProUGUI Text(string name, Transform parent, string text = "")
     {
         var t = Ui(name, parent).AddComponent<TextMeshProUGUI>();

@@ -121,7 +121,64 @@ public static class Dialogs
     {
         switch (name)
         {
-            default: return null;
+            case "ContinueDialog": return Continue();
+            case "GenericMessageDialog": return GenericMessage();
+            case "GlobalTutorialDialog": return GlobalTutorial();
+            case "QuitLevelDialog": return QuitLevel();
+            default: return Boosters.Dialog(name) ?? ShopAndRewards.Dialog(name) ?? EventDialogs.Dialog(name);
         }
+    }
+
+    // a dialog prefab: DialogManager instantiates it under itself
+    public static GameObject DialogPrefab(string name, out Transform panelT, params Type[] components)
+    {
+        return Dialog(name, Build.PrefabHolder(), out panelT, components);
+    }
+
+    static GameObject Continue()
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab("ContinueDialog", out panelT);
+        var dialog = go.AddComponent<ContinueDialog>();
+        Build.Set(dialog, "Inset", Build.Text("Inset", panelT, "Out of moves! Get 5 more?").gameObject);
+        Build.Set(dialog, "CountdownInset", Build.Inactive(Build.Text("CountdownInset", panelT, "A countdown shell ran out! Get 5 more?").gameObject));
+        Build.Set(dialog, "InsetPipeWarning", Build.Inactive(Build.Text("InsetPipeWarning", panelT, "Quitting will break your pipes!").gameObject));
+        Button continueButton = Build.Button("ContinueButton", panelT, dialog.ContinueButtonPressed);
+        Build.Set(dialog, "costText", Build.Text("CostText", continueButton.transform));
+        Build.Set(dialog, "videoContinueButton", Build.Button("VideoContinueButton", panelT, dialog.VideoContinueButtonPressed, "Watch a video").gameObject);
+        Build.Button("QuitButton", panelT, dialog.QuitButtonPressed, "Quit");
+        return go;
+    }
+
+    static GameObject GenericMessage()
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab("GenericMessageDialog", out panelT, typeof(GenericMessageDialog));
+        Build.Text("TitleText", panelT);
+        Build.Text("BodyText", panelT);
+        Build.Button("OkayButton", panelT, go.GetComponent<DialogAnims>().Hide, "Okay");
+        return go;
+    }
+
+    static GameObject GlobalTutorial()
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab("GlobalTutorialDialog", out panelT, typeof(GlobalTutorialDialog));
+        Build.Text("BodyText", panelT);
+        Build.Button("Button", panelT, go.GetComponent<DialogAnims>().Hide, "Continue");
+        Build.Inactive(Build.Image("TutorialArrow", go.transform, Build.Sprite("TutorialArrow")).gameObject);
+        return go;
+    }
+
+    static GameObject QuitLevel()
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab("QuitLevelDialog", out panelT);
+        var dialog = go.AddComponent<QuitLevelDialog>();
+        dialog.insetStandard = Build.Text("InsetStandard", panelT, "Quit the level? You will lose a life.").gameObject;
+        dialog.insetPipeWarning = Build.Inactive(Build.Text("InsetPipeWarning", panelT, "Quitting will break your pipes!").gameObject);
+        Build.Button("PlayOnButton", panelT, dialog.PlayOnButtonPressed, "Play On");
+        Build.Button("QuitButton", panelT, dialog.QuitButtonPressed, "Quit");
+        return go;
     }
 }

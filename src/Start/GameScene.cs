@@ -314,7 +314,7 @@ public static class GameScene
         r.boosterHub = tray.AddComponent<BoosterHub>();
         r.boosterHub.trayAnimation = tray.GetComponent<TrayAnimation>();
         r.boosterHints = tray.AddComponent<BoosterHints>();
-        Build.Go("BoostPopFX", tray.transform);
+        Boosters.Tray(tray.transform);
 
         GameObject instructions = Build.Inactive(Build.Ui("BoosterInstructions", canvasT));
         Transform group = Build.Ui("InstructionsGroup", instructions.transform).transform;

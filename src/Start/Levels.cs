@@ -4,10 +4,11 @@ using System.Reflection;
 using UnityEngine;
 
 // The level prefabs that LevelLoader loads from Resources "Levels/LevelNNN", built from the plain
-// layouts in Levels.txt: one character a cell, rows top to bottom, columns left to right, centred on x 0. A level's
-// block starts with "= N"; its first grid is BasicTiles, a line "overlay" starts OverlayTiles and
-// a line "portals" starts Portals. Each cell becomes a placeholder whose sprite (a SpriteRefs field)
-// picks its tile; '.' is a hole (an inactive placeholder), ' ' or '.' in overlay and portal grids is nothing.
+// layouts in Levels/LevelNNN.txt: one character a cell, rows top to bottom, columns left to right,
+// centred on x 0. The first grid is BasicTiles, a line "overlay" starts OverlayTiles and a line
+// "portals" starts Portals. Each cell becomes a placeholder whose sprite (a SpriteRefs field) picks its
+// tile; '.' is a hole (an inactive placeholder), ' ' or '.' in overlay and portal grids is nothing;
+// lines starting with '#' are comments.
 public static class Levels
 {
     // cell character: the SpriteRefs field of its placeholder's sprite
@@ -17,28 +18,23 @@ public static class Levels
         {'*', "Wild"}, {'e', "EmptySquare"}, {'.', "EmptySquare"},
     };
 
-    static Dictionary<int, List<string>> layouts;
-
-    public static Dictionary<int, List<string>> Layouts()
+    public static List<string> Layout(string name)
     {
-        if (layouts != null) return layouts;
-        layouts = new Dictionary<int, List<string>>();
-        Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Levels.txt");
-        List<string> block = null;
+        Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Levels/" + name + ".txt");
+        if (stream == null) return null;
+        var lines = new List<string>();
         foreach (string line in new StreamReader(stream).ReadToEnd().Split('\n'))
         {
             string l = line.TrimEnd('\r');
-            if (l.StartsWith("= ")) layouts[int.Parse(l.Substring(2))] = block = new List<string>();
-            else if (block != null && l.Trim().Length > 0 && !l.StartsWith("#")) block.Add(l);
+            if (l.Trim().Length > 0 && !l.StartsWith("#")) lines.Add(l);
         }
-        return layouts;
+        return lines;
     }
 
     public static GameObject Prefab(string name)
     {
-        int number;
-        List<string> layout;
-        if (!int.TryParse(name.Replace("Level", ""), out number) || !Layouts().TryGetValue(number, out layout)) return null;
+        List<string> layout = Layout(name);
+        if (layout == null) return null;
 
         GameObject level = Build.Prefab(name);
         var grids = new Dictionary<string, List<string>> { { "BasicTiles", new List<string>() } };

@@ -55,13 +55,13 @@ public static class Tiles
             case "animatedImageStar": return Build.UiPrefab("AnimatedImageStar", typeof(Image), typeof(AnimatedImage));
             case "animatedImageCoin": return Build.UiPrefab("AnimatedImageCoin", typeof(Image), typeof(AnimatedImage));
 
-            default: return Build.Prefab(UpperFirst(field));
+            default: return FishTiles.Prefab(field) ?? SpecialTiles.Prefab(field) ?? Build.Prefab(UpperFirst(field));
         }
     }
 
     public static GameObject GoalTilePrefab(string name)
     {
-        return null;
+        return SpecialTiles.GoalTilePrefab(name);
     }
 
     static string UpperFirst(string s)

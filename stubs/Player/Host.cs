@@ -117,6 +117,10 @@ public class Host {
 		if (img != null && img.enabled && img.sprite != null) sb.Append(" sprite=").Append(img.sprite.name);
 		string text = t.GetComponent<TMPro.TMP_Text>()?.text ?? t.GetComponent<TextMesh>()?.text;
 		if (!string.IsNullOrEmpty(text)) sb.Append(" text=\"").Append(text.Replace("\n", "\\n")).Append('"');
+		var slider = t.GetComponent<UnityEngine.UI.Slider>();
+		if (slider != null) sb.Append(string.Format(CultureInfo.InvariantCulture, " value={0:0.##}", slider.value));
+		var toggle = t.GetComponent<UnityEngine.UI.Toggle>();
+		if (toggle != null) sb.Append(toggle.isOn ? " on" : " off");
 		if (t.GetComponents<Component>().Any(c => c is IEventSystemHandler && (!(c is Behaviour b) || b.enabled))) sb.Append(" [tap]");
 		sb.AppendLine();
 		foreach (Transform child in t.Cast<Transform>().ToArray()) Describe(child, path + "/" + PathPart(child), sb);
