@@ -15,8 +15,6 @@ public static class Build
     static readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
     static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
 
-    public static bool PrefabHolderAlive { get { return prefabHolder; } }
-
     public static Transform PrefabHolder()
     {
         if (!prefabHolder)

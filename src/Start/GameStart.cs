@@ -32,12 +32,11 @@ public static class GameStart
         }
     }
 
-    // Resources: built once on first use, kept with the prefabs
+    // Resources: built on first use, kept with the prefabs (built again after a reset destroyed them)
     static UnityEngine.Object Load(string path)
     {
-        if (!Build.PrefabHolderAlive) loaded.Clear();
         UnityEngine.Object asset;
-        if (!loaded.TryGetValue(path, out asset))
+        if (!loaded.TryGetValue(path, out asset) || !asset)
         {
             asset = Create(path);
             loaded[path] = asset;

@@ -59,7 +59,7 @@ public sealed class TestGame : IDisposable
 
     public void NoExceptions()
     {
-        Assert.True(Runtime.Exceptions.Count == 0, string.Join("\n", Runtime.Exceptions.Select(e => e.ToString())));
+        Assert.True(Runtime.Exceptions.Count == 0, string.Join("\n", Runtime.Exceptions.Select(e => "" + e)));
     }
 
     public void Dispose()

@@ -7,13 +7,13 @@ public static class ScoreUtil
 {
     const float oneStarShare = 0.3f;
     const float twoStarsShare = 0.75f;
-    const float pointsPerMoveAllColors = 13000f;     // divided by the colors in play
+    const float pointsPerMoveAllColors = 6000f;      // divided by the colors in play
     const float specialTilesMultiplier = 0.8f;
 
-    // a group of n tiles: 40 for 2, 120 for 3, 400 for 5, 1800 for 10
+    // a group of n tiles: 160 for 2, 360 for 3, 1000 for 5, 1960 for 7 (a puffer: an affirmation)
     public static int ScoreForCollected(int num)
     {
-        return 20 * num * (num - 1);
+        return 40 * num * num;
     }
 
     public static int CalculatePointsForOneStars(int levelNumber, int pointsForThreeStars)

@@ -71,7 +71,7 @@ public class LevelLoader : MonoBehaviour {
         
         overlayT = currentLevelGO.transform.Find("OverlayTiles");
         if (overlayT) {
-            AssignOverlayColumnTranforms(baseT);
+            AssignOverlayColumnTranforms(overlayT);
             PlaceTiles(overlayT);
         }
         if (overlayT) { overlayT.localPosition = new Vector3(0f, 0f, -0.06f); }
