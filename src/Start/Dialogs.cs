@@ -125,6 +125,7 @@ public static class Dialogs
             case "GenericMessageDialog": return GenericMessage();
             case "GlobalTutorialDialog": return GlobalTutorial();
             case "QuitLevelDialog": return QuitLevel();
+            case "AreaUnlockedDialog": return AreaUnlocked();
             default: return Boosters.Dialog(name) ?? ShopAndRewards.Dialog(name) ?? EventDialogs.Dialog(name);
         }
     }
@@ -179,6 +180,18 @@ public static class Dialogs
         dialog.insetPipeWarning = Build.Inactive(Build.Text("InsetPipeWarning", panelT, "Quitting will break your pipes!").gameObject);
         Build.Button("PlayOnButton", panelT, dialog.PlayOnButtonPressed, "Play On");
         Build.Button("QuitButton", panelT, dialog.QuitButtonPressed, "Quit");
+        return go;
+    }
+
+    static GameObject AreaUnlocked()
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab("AreaUnlockedDialog", out panelT);
+        var dialog = go.AddComponent<AreaUnlockedDialog>();
+        Build.Text("Title", panelT, "New Area Unlocked!");
+        dialog.areaNameText = Build.Text("AreaNameText", panelT);
+        dialog.areaImage = Build.Image("AreaImage", panelT);
+        Build.Button("CloseButton", panelT, dialog.CloseDialog, "Continue");
         return go;
     }
 }

@@ -20,4 +20,10 @@ public class NextLevelButton : MonoBehaviour
         if (!r) { r = Util.GlobalRefs(); }
         numberText.text = (r.score.HighestScoredLevel() + 1).ToString();
     }
+
+    // tapped: the level start dialog of the next level
+    public void ButtonClicked()
+    {
+        r.levelStartDialog.SetupAndShow(r.score.HighestScoredLevel() + 1);
+    }
 }
