@@ -83,6 +83,10 @@ public class LevelPlayTests
             game.Host.Wait(1f);
             Assert.Equal(2, r.levelLoader.CurrentLevelNumber);
             game.NoExceptions();
+
+            game.Restart();     // the progress is kept: the map shows level 2 next
+            Assert.True(game.R.mapGO.activeSelf);
+            Assert.Equal("2", game.R.nextLevelButton.numberText.text);
         }
     }
 
@@ -113,6 +117,10 @@ public class LevelPlayTests
             Assert.Equal(r.levelLoader.CurrentLevelMovesCount(), r.movesMG.movesRemaining);
             Assert.Equal(1, r.levelLoader.CurrentLevelNumber);
             game.NoExceptions();
+
+            game.Restart();     // coins and the life spent are kept
+            Assert.Equal(30, game.R.currencyManager.HardCurrencyCount);
+            Assert.Equal(4, game.R.livesMG.livesLeft);
         }
     }
 

@@ -12,6 +12,7 @@ public class MapTests
         using (var game = new TestGame().WithLevelsBeaten(2).Boot())
         {
             var r = game.R;
+            game.CloseDialogs();
             game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
             game.Host.Wait(1f);
             Assert.Equal("Level 3", r.levelStartDialog.levelNumberText.text);
@@ -37,6 +38,7 @@ public class MapTests
         using (var game = new TestGame().WithLevelsBeaten(29).Boot())
         {
             var r = game.R;
+            game.CloseDialogs();
             game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
             game.Host.Wait(1f);
             game.Tap("GlobalCanvas/Dialogs/LevelStartDialog/Panel/PlayButton");
@@ -51,10 +53,8 @@ public class MapTests
             Assert.True(r.mapGO.activeSelf);
             AreaUnlockedDialog dialog;
             while ((dialog = Object.FindObjectOfType<AreaUnlockedDialog>()) == null)
-            {   // the map's other queued dialogs come first: close each
-                var up = Object.FindObjectsOfType<DialogAnims>().Where(d => !d.Exiting).ToList();
-                Assert.NotEmpty(up);
-                up.ForEach(d => d.Hide());
+            {   // the map's other queued dialogs come first
+                Object.FindObjectsOfType<DialogAnims>().First(d => !d.Exiting).Hide();
                 game.Host.Wait(1f);
             }
             Assert.Equal("School of Fish Submarine Class", dialog.areaNameText.text);

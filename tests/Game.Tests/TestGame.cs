@@ -57,6 +57,17 @@ public sealed class TestGame : IDisposable
 
     public void Tap(string path) { Host.Tap(Find(path)); }
 
+    // closes the dialogs that are up (the map queues some at start), as their close buttons do
+    public void CloseDialogs()
+    {
+        List<DialogAnims> up;
+        while ((up = UnityEngine.Object.FindObjectsOfType<DialogAnims>().Where(d => !d.Exiting).ToList()).Count > 0)
+        {
+            up.ForEach(d => d.Hide());
+            Host.Wait(1f);
+        }
+    }
+
     public void NoExceptions()
     {
         Assert.True(Runtime.Exceptions.Count == 0, string.Join("\n", Runtime.Exceptions.Select(e => "" + e)));
