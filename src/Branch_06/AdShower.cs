@@ -162,6 +162,10 @@ public class AdShower : MonoBehaviour {
 				}
 				TryLogFlurryEvent ("AdmobAdRewardShown", "TypePrizeWheel", "LevelNA");
 			}
+			else if (currentContext == AdContext.Energy) 
+			{
+				r.livesMG.VideoWatchedSuccess ();
+			}
 		} 
 		else 
 		{

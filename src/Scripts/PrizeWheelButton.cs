@@ -22,6 +22,13 @@ public class PrizeWheelButton : MonoBehaviour
         if (!r) { r = Util.GlobalRefs(); }
     }
 
+    // the wheel spins when refreshed; spent, it says so (or offers a video spin)
+    public void ButtonClicked()
+    {
+        SetRefs();
+        r.dialogMG.LoadDialog("PrizeWheelDialog").GetComponent<PrizeWheelDialog>().ShowDialog(Refreshed);
+    }
+
     public void PrizeClaimed()
     {
         SetRefs();

@@ -40,10 +40,10 @@ public static class GameScene
             f.SetValue(r.multiSprites, Skin(f.Name));
         r.audioRefs = Build.Placeholders(global.AddComponent<AudioRefs>());
         r.saveLoad = global.AddComponent<SaveLoad>();
-        r.audioMute = global.AddComponent<AudioMuted>();
         r.audioPlayer = global.AddComponent<AudioPlayer>();
         r.audioHelper = global.AddComponent<AudioHelper>();
         r.audioPlayerAndroidHelper = global.AddComponent<AudioPlayerAndroidHelper>();
+        r.audioMute = global.AddComponent<AudioMuted>();
         r.score = global.AddComponent<Score>();
         r.goalMG = global.AddComponent<GoalManager>();
         r.goalTypes = global.AddComponent<GoalTypes>();
@@ -97,7 +97,7 @@ public static class GameScene
         GameObject cam = Build.Go("Main Camera", null);
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0f, 0f, -15f);
-        cam.AddComponent<Camera>().orthographicSize = 8f;
+        cam.AddComponent<Camera>().orthographicSize = 10f;
         cam.AddComponent<Rigidbody2D>().gravityScale = 0f;
         r.mapCamera = cam.AddComponent<MapCamera>();
 
@@ -177,8 +177,9 @@ public static class GameScene
     {
         GameObject wheel = Build.Ui("PrizeWheelButton", mapUiT, typeof(Image));
         r.prizeWheelButton = wheel.AddComponent<PrizeWheelButton>();
+        wheel.AddComponent<Button>().onClick.AddListener(r.prizeWheelButton.ButtonClicked);
 
-        GameObject lvUp = Build.Ui("LvUpRewardsButton", mapUiT, typeof(Image));
+        GameObject lvUp = Build.Ui("LvUpRewardsButton", mapUiT, typeof(Image), typeof(DefaultUIPositionSaver));
         r.lvUpRewardsMG.lvUpRewardsButton = lvUp.AddComponent<LvUpRewardsButton>();
         r.lvUpRewardsMG.lvUpRewardsButton.iconImage = Build.Image("Icon", lvUp.transform);
         r.lvUpRewardsMG.lvUpRewardsButton.iconImage.gameObject.AddComponent<BumpShakeAnimation>();
@@ -294,6 +295,7 @@ public static class GameScene
         GameObject palette = Build.Inactive(Build.Ui("PaintPalette", canvasT));
         Tray(palette, Vector3.zero, new Vector3(0f, -400f, 0f));
         r.paintPalette = palette.AddComponent<PaintPalette>();
+        Boosters.Palette(r.paintPalette);
 
         var affirms = new List<Affirmation>();
         foreach (string word in new[] { "Great", "Awesome", "Amazing", "Fantastic" })
@@ -411,6 +413,7 @@ public static class GameScene
         GameObject next = Build.Ui("NextLevelButton", labels.transform, typeof(Image));
         r.nextLevelButton = next.AddComponent<NextLevelButton>();
         r.nextLevelButton.numberText = Build.Text("NumberText", next.transform);
+        next.AddComponent<Button>().onClick.AddListener(r.nextLevelButton.ButtonClicked);
         r.nextLevelButton.starSlots = new Transform[3];
         for (int i = 0; i < 3; i++) r.nextLevelButton.starSlots[i] = Build.Image("StarSlot" + (i + 1), next.transform, Build.Sprite("StarSlot")).transform;
         r.areaLabelsMG.nxLvBtn = r.nextLevelButton;

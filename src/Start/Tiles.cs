@@ -42,7 +42,7 @@ public static class Tiles
             case "boostPopFX": return Fx("BoostPopFX", "Pulse");
             case "glowTrailFX": return Fx("GlowTrailFX");
             case "bubbleTrailParticles": return Fx("BubbleTrailParticles");
-            case "rainbowTrailFX": return Fx("RainbowTrailFX");
+            case "rainbowTrailFX": return Fx("RainbowTrailFX", "Trail");
             case "starBurstFX": return Burst("StarBurstFX");
             case "fishGlowFX": return Burst("FishGlowFX");
             case "glowParticles": return Build.Prefab("GlowParticles", typeof(ParticleSystem));
@@ -54,6 +54,7 @@ public static class Tiles
             case "notification": return Notification();
             case "animatedImageStar": return Build.UiPrefab("AnimatedImageStar", typeof(Image), typeof(AnimatedImage));
             case "animatedImageCoin": return Build.UiPrefab("AnimatedImageCoin", typeof(Image), typeof(AnimatedImage));
+            case "fishPiperHudButton": case "starfishTourneyHudButton": case "starfishTourneyLeaderRow": return EventDialogs.Prefab(field);
 
             default: return FishTiles.Prefab(field) ?? SpecialTiles.Prefab(field) ?? Build.Prefab(UpperFirst(field));
         }
@@ -85,7 +86,7 @@ public static class Tiles
         return goal;
     }
 
-    static GameObject BasicTile(string name, string sprite)
+    public static GameObject BasicTile(string name, string sprite, Type matchType = null)
     {
         GoalTile goal = GoalTileBase(name, sprite);
         GameObject go = goal.gameObject;
@@ -93,7 +94,7 @@ public static class Tiles
         goal.matchable = go.AddComponent<Matchable>();
         goal.gatherable = go.GetComponent<Gatherable>();
         goal.matchable.goal = goal;
-        goal.matchable.matchType = go.AddComponent<Basic>();
+        goal.matchable.matchType = (MatchableType)go.AddComponent(matchType ?? typeof(Basic));
         goal.matchable.matchReact = go.AddComponent<MatchReact>();
         goal.colorable = go.AddComponent<Colorable>();
         goal.fallable = go.AddComponent<Fallable>();

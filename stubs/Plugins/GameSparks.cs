@@ -1,6 +1,6 @@
 // Stand-in for the GameSparks SDK and the game's GameSparks server (a game's server, not rebuilt):
 // GS, GSData, the requests the game sends, their responses and NewHighScoreMessage. Each request
-// answers through its callback (synchronously, on the caller's thread) with a response computed
+// answers through its callback (as the SDK does: in a later frame, on the main thread) with a response computed
 // from what was sent and the clock by GameSparksServer below: device authentication registers the
 // player with the display name sent, the events "GetServerTime", "GetGroupAndTime" and "UpdateScore"
 // run the weekly tourney, and a leaderboard holds the scores submitted. The server keeps its state in
@@ -42,6 +42,27 @@ namespace GameSparks.Core {
 				if (handler.Target is UnityEngine.Object o && o == null) continue;
 				handler(arg);
 			}
+		}
+	}
+
+	// the SDK's GameSparksUnity object: it hands each response to its callback in its Update
+	internal class GSDispatcher : MonoBehaviour {
+		static GSDispatcher instance;
+		readonly List<Action> responses = new List<Action>();
+
+		internal static void Deliver(Action response) {
+			if (!instance) {
+				var go = new GameObject("GameSparks");
+				DontDestroyOnLoad(go);
+				instance = go.AddComponent<GSDispatcher>();
+			}
+			instance.responses.Add(response);
+		}
+
+		void Update() {
+			Action[] due = responses.ToArray();
+			responses.Clear();
+			foreach (Action response in due) response();
 		}
 	}
 
@@ -157,8 +178,10 @@ namespace GameSparks.Api.Requests {
 
 		public void Send(Action<AuthenticationResponse> callback) {
 			AuthenticationResponse response = GameSparksServer.DeviceAuthentication(displayName);
-			if (!response.HasErrors) GS.AuthToken = response.authToken;
-			callback?.Invoke(response);
+			GSDispatcher.Deliver(() => {
+				if (!response.HasErrors) GS.AuthToken = response.authToken;
+				callback?.Invoke(response);
+			});
 		}
 	}
 
@@ -168,7 +191,8 @@ namespace GameSparks.Api.Requests {
 		public ChangeUserDetailsRequest SetDisplayName(string displayName) { this.displayName = displayName; return this; }
 
 		public void Send(Action<ChangeUserDetailsResponse> callback) {
-			callback?.Invoke(GameSparksServer.ChangeUserDetails(GS.AuthToken, displayName));
+			ChangeUserDetailsResponse response = GameSparksServer.ChangeUserDetails(GS.AuthToken, displayName);
+			GSDispatcher.Deliver(() => callback?.Invoke(response));
 		}
 	}
 
@@ -181,7 +205,8 @@ namespace GameSparks.Api.Requests {
 		public LogEventRequest SetEventAttribute(string key, long value) { attributes[key] = value; return this; }
 
 		public void Send(Action<LogEventResponse> callback) {
-			callback?.Invoke(GameSparksServer.LogEvent(GS.AuthToken, eventKey, attributes));
+			LogEventResponse response = GameSparksServer.LogEvent(GS.AuthToken, eventKey, attributes);
+			GSDispatcher.Deliver(() => callback?.Invoke(response));
 		}
 	}
 
@@ -193,7 +218,8 @@ namespace GameSparks.Api.Requests {
 		public LeaderboardDataRequest SetEntryCount(long entryCount) { this.entryCount = entryCount; return this; }
 
 		public void Send(Action<LeaderboardDataResponse> callback) {
-			callback?.Invoke(GameSparksServer.LeaderboardData(GS.AuthToken, shortCode, entryCount));
+			LeaderboardDataResponse response = GameSparksServer.LeaderboardData(GS.AuthToken, shortCode, entryCount);
+			GSDispatcher.Deliver(() => callback?.Invoke(response));
 		}
 	}
 }

@@ -35,9 +35,11 @@ public class Countdownable : MatchableType {
 		if (Countdown>0) {
 			Countdown-=1;
 			UpdateText ();
+			r.winLose.CheckLevelFail ();
 		}
 	}
 	public void SetCount (int count) {
+		Awake ();
 		Countdown = count;
 		UpdateText ();
 	}

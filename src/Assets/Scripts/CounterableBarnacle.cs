@@ -22,6 +22,7 @@ public class CounterableBarnacle : MonoBehaviour {
 	}
 
 	public void SetCounters (int counters) {
+		Awake ();
 		switch (counters) {
 		case 0:
 			spriteRend.sprite = r.sprites.Barnacle;

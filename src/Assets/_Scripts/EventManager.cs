@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -39,7 +40,7 @@ public abstract class EventManager : MonoBehaviour
     public void TryRemoveHudButton(GameObject buttonPrefab)
     {
         GlobalRefs r = Util.GlobalRefs();
-        foreach (Transform hudButtonTrans in r.hudButtonsLeftT)
+        foreach (Transform hudButtonTrans in r.hudButtonsLeftT.Cast<Transform>().Concat(r.hudButtonsRightT.Cast<Transform>()))
         {
             if (hudButtonTrans.name == buttonPrefab.name)
             {

@@ -14,6 +14,7 @@ public class BottleMessage : MonoBehaviour
   }
 
   public void SetSprite(int counters) {
+    Awake();
     switch (counters) {
       case 0: spriteRend.sprite = r.sprites.BottleMessage; break;
       case 1: spriteRend.sprite = r.sprites.BottleMessageCorked; break;

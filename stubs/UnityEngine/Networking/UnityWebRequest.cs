@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Networking.UnityWebRequest (the Unity engine is not rebuilt): real HTTP
 // through System.Net.Http, run in the background; Send returns an AsyncOperation that a coroutine
-// waits on until the reply or the connection error is in. isError is a connection error (as in
+// waits on until the reply or the connection error is in (its first look waits for them, as frames
+// don't follow the wall clock). isError is a connection error (as in
 // Unity, an HTTP error status is a reply). The setting UNITY_HOST_MAP (host=scheme://host:port, several
 // comma-separated, e.g. coupons.example=http://127.0.0.1:8080) points a host of the code's URLs at
 // another server: the URL's scheme, host and port are replaced, its path and query kept.
@@ -64,7 +65,7 @@ namespace UnityEngine.Networking {
 
 		internal UnityWebRequestAsyncOperation(Task request) { this.request = request; }
 
-		public override bool isDone { get { return request.IsCompleted; } }
+		public override bool isDone { get { request.Wait(); return true; } }
 	}
 
 	public class DownloadHandler {

@@ -12,6 +12,7 @@ public class EventManagerSpacer : EventManager {
 	void Awake(){
 		r = Util.GlobalRefs();
 		Duration = TimeSpan.FromDays(1);  //Time from start level of event
+		TryLoadEventData();
 	}
 
 	public override int EventStartsAtLevel(){return 1;}

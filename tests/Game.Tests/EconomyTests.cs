@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+// Lives, coins, the shop and the holiday sale.
+public class EconomyTests
+{
+    const string Lives = "GlobalCanvas/CurrencyTray/Lives/", LivesDialog = "GlobalCanvas/Dialogs/BuyLivesDialog(Clone)/Panel/";
+
+    // a save on the map with that many lives and coins, kept as LivesManager and CurrencyManager keep them
+    public static TestGame Saved(int lives, int coins = 50)
+    {
+        TestGame game = new TestGame().WithLevelsBeaten(3);
+        var saveLoad = new GameObject("SaveLoad").AddComponent<SaveLoad>();
+        saveLoad.SaveLong("TimeStampLog", (DateTime.Now + TimeSpan.FromMinutes(30 * (5 - lives) - 1)).ToFileTime());
+        saveLoad.SaveInt("xY03k000", coins);
+        return game.Boot();
+    }
+
+    public static string Text(TestGame game, string path) { return game.Find(path).GetComponent<TMP_Text>().text; }
+
+    static bool Shown(TestGame game, string path)
+    {
+        GameObject go = game.Host.Find(path);
+        return go && go.activeInHierarchy;
+    }
+
+    static int BoostsCount(GlobalRefs r) { return r.boosts.AllBoosts().Sum(b => b.Count); }
+
+    [Fact]
+    public void TheFirstMoveSpendsALifeCountingDownToTheNextAndAWinEarnsItBack()
+    {
+        using (var game = new TestGame().Boot(4))
+        {
+            var r = game.R;
+            UnityEngine.Random.InitState(2);
+            Assert.Equal("5", Text(game, Lives + "Icon/LivesText"));
+            Assert.Equal("50", Text(game, "GlobalCanvas/CurrencyTray/Coins/CoinsText"));
+            Vector3 pair = game.Find("GlobalCanvas/Dialogs/LevelTutorials/TutorialArrow").transform.position;
+            game.Host.TapAt(pair.x, pair.y);
+            game.Host.Wait(1.5f);
+            Assert.Equal(4, r.livesMG.livesLeft);
+            Assert.Equal("4", Text(game, Lives + "Icon/LivesText"));
+            Assert.Matches("^(29:[0-5][0-9]|30:00)$", Text(game, Lives + "TimeText"));
+            Assert.True(Shown(game, Lives + "BuyButton"));
+
+            game.Tap("GlobalCanvas/Dialogs/LevelTutorials/Panel/ContinueButton");
+            while (r.winLose.LevelIsInPlay() && r.movesMG.movesRemaining > 0)
+            {
+                var goals = r.goalMG.goalItems.Where(g => g.numLeft > 0).Select(g => g.goalType).ToList();
+                var groups = TileUtil.AllMatchables().Where(t => t.AllMatchingMatchables().Count >= 2).ToList();
+                Matchable m = groups.FirstOrDefault(t => goals.Contains(t.goal.goalType)) ?? groups.First();
+                game.Host.TapAt(m.transform.position.x, m.transform.position.y);
+                game.Host.Wait(2.5f);
+            }
+            game.Host.Wait(2f);
+            Assert.True(r.goalMG.goalItems.All(g => g.numLeft <= 0), "level 1 not won");
+            Assert.Equal(5, r.livesMG.livesLeft);
+            Assert.Equal("Full", Text(game, Lives + "TimeText"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void TheLivesDialogShowsTheNextLifeAndRefillsForTwentyFiveCoins()
+    {
+        using (var game = Saved(2))
+        {
+            var r = game.R;
+            Assert.Equal("2", Text(game, Lives + "Icon/LivesText"));
+            game.Tap(Lives + "BuyButton");
+            game.Host.Wait(1f);
+            Assert.Equal(Text(game, Lives + "TimeText"), Text(game, LivesDialog + "Inset/TextBox/TimerText"));
+            game.Tap(LivesDialog + "Buttons/RefillButton");
+            game.Host.Wait(1.5f);
+            Assert.Equal("5", Text(game, Lives + "Icon/LivesText"));
+            Assert.Equal("25", Text(game, "GlobalCanvas/CurrencyTray/Coins/CoinsText"));
+            Assert.Equal(25, r.saveLoad.LoadInt("xY03k000"));
+            Assert.False(Shown(game, "GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
+            Assert.False(Shown(game, Lives + "BuyButton"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void AWatchedVideoGivesBackALifeThroughTheAdShowerOnceADay()
+    {
+        using (var game = Saved(4))
+        {
+            var r = game.R;
+            r.adShower.TryLoadAds();
+            game.Tap(Lives + "BuyButton");
+            game.Host.Wait(1f);
+            game.Tap(LivesDialog + "Buttons/VideoButton");
+            game.Host.Wait(1.5f);
+            Assert.Equal(5, r.livesMG.livesLeft);
+            Assert.Equal(50, r.currencyManager.HardCurrencyCount);
+            Assert.False(Shown(game, "GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
+
+            r.livesMG.SpendALife();
+            r.adShower.TryLoadAds();
+            game.Host.Wait(1.5f);
+            game.Tap(Lives + "BuyButton");
+            game.Host.Wait(1f);
+            Assert.False(Shown(game, LivesDialog + "Buttons/VideoButton"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void WithTooFewCoinsTheShopListsItsPacksAndNoPurchaseGrantsAnything()
+    {
+        using (var game = Saved(4, 10))
+        {
+            var r = game.R;
+            int boosts = BoostsCount(r);
+            game.Tap(Lives + "BuyButton");
+            game.Host.Wait(1f);
+            game.Tap(LivesDialog + "Buttons/RefillButton");
+            game.Host.Wait(1f);
+            ShopDialog shop = UnityEngine.Object.FindObjectOfType<ShopDialog>();
+            Assert.Equal(new[] { "Starter Package", "Aquatic Package", "Briniferous Package", "Krilliant Package", "Tidal Package", "Oceanic Package" },
+                shop.GetComponentsInChildren<FishPackageItem>().Select(p => p.titleText.text));
+            Assert.Equal(new[] { "40", "125", "250", "500", "1000", "2000" }, shop.GetComponentsInChildren<BasicCoinsPackageItem>().Select(p => p.coinsText.text));
+            Assert.All(shop.GetComponentsInChildren<FishPackageItem>().Select(p => p.costText.text), price => Assert.Equal("$0.01", price));
+
+            game.Host.Tap(shop.GetComponentInChildren<BasicCoinsPackageItem>().costButton.gameObject);
+            game.Host.Wait(1f);
+            Assert.Equal("Payment Declined", Text(game, "GlobalCanvas/Dialogs/GenericMessageDialog(Clone)/Panel/TitleText"));
+            Assert.False(r.loadingIndicator.gameObject.activeSelf);
+
+            UnityPurchasing.PurchasesArePaid = true;
+            try
+            {
+                game.Tap("GlobalCanvas/CurrencyTray/Coins/BuyCoinsButton");
+                game.Host.Wait(1f);
+                game.Host.Tap(UnityEngine.Object.FindObjectOfType<FishPackageItem>().wholePackageButton.gameObject);
+                game.Host.Wait(1f);
+            }
+            finally { UnityPurchasing.PurchasesArePaid = false; }
+            Assert.Equal(10, r.currencyManager.HardCurrencyCount);
+            Assert.Equal(4, r.livesMG.livesLeft);
+            Assert.Equal(boosts, BoostsCount(r));
+            Assert.False(r.currencyManager.StarterPackPurchased());
+            Assert.False(r.loadingIndicator.gameObject.activeSelf);
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void NoHolidaySaleIsOnToday()
+    {
+        using (var game = new TestGame().WithLevelsBeaten(5).Boot())
+        {
+            var r = game.R;
+            r.salesMG.ShowHolidaySaleDialog();
+            game.Host.Wait(1f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<HolidaySaleDialog>());
+            Assert.Equal(0, r.salesMG.saleButtonParentT.childCount);
+            Assert.Equal(0f, r.salesMG.SecsTilSaleEnds());
+            game.NoExceptions();
+        }
+    }
+}

@@ -1,0 +1,208 @@
+using System;
+using System.Linq;
+using GameSparks.Core;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The timed events: Fish Piper, the spacer after it, the Starfish Tourney over the GameSparks stand-in.
+public class EventTests : IDisposable
+{
+    const string Dialogs = "GlobalCanvas/Dialogs/";
+    const string PiperButton = "GlobalCanvas/MapUIGroup/HudButtonsRight/FishPiperHudButton";
+    const string TourneyButton = "GlobalCanvas/MapUIGroup/HudButtonsLeft/StarfishTourneyHudButton";
+
+    // the server's clock in a week of its own (no other test's leaderboard), the given time into that week
+    static void ServerClock(int weeksAhead, TimeSpan intoWeek)
+    {
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), week = 7 * 24 * 3600;
+        long weekStart = now - (now - 4 * 24 * 3600) % week;
+        GameSparksServer.ClockOffset = TimeSpan.FromSeconds(weekStart + weeksAhead * week - now) + intoWeek;
+    }
+
+    public void Dispose() { GameSparksServer.ClockOffset = TimeSpan.Zero; }
+
+    // the Fish Piper as it saves itself: its end time and pipe level (the tourney kept out: its week ends in 30 minutes)
+    static TestGame PiperSaved(DateTime end, int pipeLevel)
+    {
+        ServerClock(0, TimeSpan.FromDays(7) - TimeSpan.FromMinutes(30));
+        TestGame game = new TestGame().WithLevelsBeaten(30);
+        new GameObject("SaveLoad").AddComponent<SaveLoad>().SaveDateTime("fishPiperEndTimeKey", end);
+        PlayerPrefs.SetInt("fishPiperLevelKey", pipeLevel);
+        return game;
+    }
+
+    // the start dialog of a level, as the map's button opens it, then Play
+    static void PlayLevel(TestGame game, int level)
+    {
+        game.R.levelStartDialog.SetupAndShow(level);
+        game.Host.Wait(1);
+        game.Tap(Dialogs + "LevelStartDialog/Panel/PlayButton");
+        game.Host.Wait(4);
+    }
+
+    // wins the level in play as its tiles do: three stars of score, then each goal collected
+    static void WinLevel(TestGame game)
+    {
+        GlobalRefs r = game.R;
+        r.score.AddAndShowScore(r.score.pointsForThreeStars, Vector3.zero);
+        foreach (GoalItemType goal in r.goalMG.goalItems.ToList())
+            while (goal.numLeft > 0) r.goalMG.GoalCollected(goal.goalType);
+        game.Host.Wait(10);
+        game.Tap(Dialogs + "LevelCompleteDialog/Panel/ContinueButton");
+        game.Host.Wait(3);
+    }
+
+    // the dialogs of other jobs that the map shows (e.g. star rewards' info at a boot) hidden, as their buttons do
+    static void DismissOthers(TestGame game)
+    {
+        Func<DialogAnims[]> others = () => UnityEngine.Object.FindObjectsOfType<DialogAnims>()
+            .Where(d => !d.Exiting && !d.name.StartsWith("FishPiper") && !d.name.StartsWith("Starfish")).ToArray();
+        for (int i = 0; i < 5 && others().Length > 0; i++)
+        {
+            foreach (DialogAnims d in others()) d.Hide();
+            game.Host.Wait(1);
+        }
+    }
+
+    static bool Shown(TestGame game, string path)
+    {
+        GameObject go = game.Host.Find(path);
+        return go && go.activeInHierarchy;
+    }
+
+    static string Text(TestGame game, string path) { return game.Find(path).GetComponent<TMP_Text>().text; }
+
+    [Fact]
+    public void FishPiperStartsAndANewLevelRaisesItsPipe()
+    {
+        ServerClock(0, TimeSpan.FromDays(7) - TimeSpan.FromMinutes(30));
+        using (var game = new TestGame().WithLevelsBeaten(30).Boot())
+        {
+            DismissOthers(game);
+            game.Tap(PiperButton);
+            game.Host.Wait(1);
+            Assert.Equal(0f, game.Find(Dialogs + "FishPiperInfoDialog(Clone)/Panel/ProgressSlider").GetComponent<Slider>().value);
+            game.Tap(Dialogs + "FishPiperInfoDialog(Clone)/Panel/OkayButton");
+
+            PlayLevel(game, 31);
+            WinLevel(game);
+
+            Assert.Equal(1, game.R.fishPiperMG.fishPiperPipeLevel);
+            Assert.Equal(1, PlayerPrefs.GetInt("fishPiperLevelKey"));
+            Assert.Equal(0.15f, game.Find(Dialogs + "FishPiperInfoDialog(Clone)/Panel/ProgressSlider").GetComponent<Slider>().value, 3);
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void PipesPlaceTheirFishAndALossWarnsThenBreaksThem()
+    {
+        using (var game = PiperSaved(DateTime.Now.AddDays(1), 2).Boot())
+        {
+            DismissOthers(game);
+            game.Tap(Dialogs + "FishPiperInfoDialog(Clone)/Panel/OkayButton");
+            DismissOthers(game);
+            UnityEngine.Random.InitState(1);
+            PlayLevel(game, 31);
+            var fish = TileUtil.AllFishTiles();
+            Assert.Equal(2, fish.Count(f => f.swordfish));
+            Assert.Equal(2, fish.Count(f => f.puffer));
+
+            game.R.movesMG.SetMovesRemaining(1); // the last move
+            game.R.movesMG.UserMadeAMove();
+            game.Host.Wait(3);
+            game.Tap(Dialogs + "ContinueDialog(Clone)/Panel/QuitButton");
+            Assert.True(Shown(game, Dialogs + "ContinueDialog(Clone)/Panel/InsetPipeWarning"));
+            Assert.Equal(2, game.R.fishPiperMG.fishPiperPipeLevel);
+            game.Tap(Dialogs + "ContinueDialog(Clone)/Panel/QuitButton");
+            Assert.Equal(0, game.R.fishPiperMG.fishPiperPipeLevel);
+            Assert.Equal(0, PlayerPrefs.GetInt("fishPiperLevelKey"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void FishPiperEndRemovesItsButtonAndStartsTheSpacer()
+    {
+        using (var game = PiperSaved(DateTime.Now.AddSeconds(20), 1).Boot())
+        {
+            Assert.True(Shown(game, PiperButton));
+            game.Host.Wait(22);
+            Assert.False(Shown(game, PiperButton));
+            Assert.True(game.R.SpacerNonEventMG.IsRunning());
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void FishPiperEndedWhileAwayStartsTheSpacerThatARestartKeeps()
+    {
+        using (var game = PiperSaved(DateTime.Now.AddHours(-1), 2).Boot())
+        {
+            DismissOthers(game);
+            Assert.False(Shown(game, PiperButton));
+            Assert.False(game.R.fishPiperMG.Enabled);
+            DateTime spacerEnd = game.R.SpacerNonEventMG.EventEndTime;
+            Assert.True(spacerEnd > DateTime.Now);
+
+            game.Restart();
+            DismissOthers(game);
+            Assert.False(Shown(game, PiperButton));
+            Assert.Equal(spacerEnd, game.R.SpacerNonEventMG.EventEndTime);
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void TourneyNamesThePlayerPostsItsStarsAndListsIt()
+    {
+        ServerClock(1, TimeSpan.FromDays(2));
+        using (var game = new TestGame().WithLevelsBeaten(30).Boot(4))
+        {
+            DismissOthers(game);
+            string name = Dialogs + "StarfishTourneyNameDialog(Clone)/Panel/";
+            game.Tap(name + "SubmitButton");
+            Assert.Equal("Please enter a longer name.", Text(game, name + "InstructionsText"));
+            game.Host.Type(game.Find(name + "NameInput"), "Nemo");
+            game.Tap(name + "SubmitButton");
+            game.Host.Wait(2);
+            Assert.Equal("Nemo", Text(game, "GlobalCanvas/Sidebar/PlayerNameSupport/PlayerName"));
+            game.Tap(Dialogs + "StarfishTourneyInfoDialog(Clone)/Panel/OkayButton");
+            game.Host.Wait(1);
+
+            PlayLevel(game, 31);
+            WinLevel(game);
+            DismissOthers(game);
+            game.Tap(TourneyButton);
+            game.Host.Wait(1);
+            string row = Dialogs + "StarfishTourneyDialog(Clone)/Panel/PlayerTourneyLeaderboardRow/";
+            Assert.Equal("1", Text(game, row + "RankText"));
+            Assert.Equal("Nemo", Text(game, row + "NameText"));
+            Assert.Equal("3", Text(game, row + "ScoreText"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void TourneyEndGrantsThePrizeOfTheRankAndStartsTheNext()
+    {
+        ServerClock(2, TimeSpan.FromDays(2));
+        using (var game = new TestGame().WithLevelsBeaten(30).Boot(4))
+        {
+            DismissOthers(game);
+            int timeKey = PlayerPrefs.GetInt("starfishTourneyTimeStampKey");
+            int coins = game.R.currencyManager.HardCurrencyCount;
+            ServerClock(3, TimeSpan.FromDays(2));
+            game.Restart(4);
+            DismissOthers(game);
+            game.Tap(Dialogs + "StarfishTourneyDialog(Clone)/Panel/ClaimButton");
+            game.Host.Wait(8);
+            Assert.Equal(coins + 250, game.R.currencyManager.HardCurrencyCount);
+            Assert.Equal(timeKey + 7 * 24 * 3600, PlayerPrefs.GetInt("starfishTourneyTimeStampKey"));
+            Assert.True(Shown(game, TourneyButton));
+            game.NoExceptions();
+        }
+    }
+}
