@@ -151,6 +151,17 @@ public static class Dialogs
         return go;
     }
 
+    // a dialog that only tells something: its title, its text and Okay
+    public static GameObject Info(string name, string title, string body)
+    {
+        Transform panelT;
+        GameObject go = DialogPrefab(name, out panelT);
+        Build.Text("Title", panelT, title);
+        Build.Text("BodyText", panelT, body);
+        Build.Button("OkayButton", panelT, go.GetComponent<DialogAnims>().Hide, "Okay");
+        return go;
+    }
+
     static GameObject GenericMessage()
     {
         Transform panelT;

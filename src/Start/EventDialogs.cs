@@ -12,7 +12,7 @@ public static class EventDialogs
             case "FishPiperInfoDialog": return FishPiperInfo();
             case "StarfishTourneyDialog": return StarfishTourney();
             case "StarfishTourneyNameDialog": return StarfishTourneyName();
-            case "StarfishTourneyInfoDialog": return StarfishTourneyInfo();
+            case "StarfishTourneyInfoDialog": return Dialogs.Info(name, "Starfish Tourney", "Earn stars on new levels to climb the weekly leaderboard. The top ten win prizes!");
             default: return null;
         }
     }
@@ -113,16 +113,6 @@ public static class EventDialogs
         dialog.instructionsText = Build.Text("InstructionsText", panelT, "Enter your name for the tourney.");
         dialog.inputFieldName = Build.Ui("NameInput", panelT, typeof(Image)).AddComponent<TMP_InputField>();
         Build.Button("SubmitButton", panelT, dialog.SubmitButtonPressed, "Submit");
-        return go;
-    }
-
-    static GameObject StarfishTourneyInfo()
-    {
-        Transform panelT;
-        GameObject go = Dialogs.DialogPrefab("StarfishTourneyInfoDialog", out panelT);
-        Build.Text("Title", panelT, "Starfish Tourney");
-        Build.Text("BodyText", panelT, "Earn stars on new levels to climb the weekly leaderboard. The top ten win prizes!");
-        Build.Button("OkayButton", panelT, go.GetComponent<DialogAnims>().Hide, "Okay");
         return go;
     }
 }

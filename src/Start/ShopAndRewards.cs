@@ -19,7 +19,7 @@ public static class ShopAndRewards
             case "LvRewardsClaimDialog": return RewardsClaim(name, "Level Up Rewards");
             case "StarRewardsClaimDialog": return RewardsClaim(name, "Star Rewards");
             case "RewardsInfoDialog": return RewardsInfo();
-            case "StarRewardsInfoDialog": return StarRewardsInfo();
+            case "StarRewardsInfoDialog": return Dialogs.Info(name, "Star Rewards", "Earn stars on new levels: every 20 stars open a chest of prizes!");
             case "ArrowForceButtonDialog": return ArrowForceButton();
             default: return null;
         }
@@ -173,16 +173,6 @@ public static class ShopAndRewards
         dialog.titleText = Build.Text("TitleText", panelT);
         dialog.descriptionText = Build.Text("DescriptionText", panelT);
         CloseButton(go, panelT);
-        return go;
-    }
-
-    static GameObject StarRewardsInfo()
-    {
-        Transform panelT;
-        GameObject go = Dialogs.DialogPrefab("StarRewardsInfoDialog", out panelT);
-        Build.Text("Title", panelT, "Star Rewards");
-        Build.Text("BodyText", panelT, "Earn stars on new levels: every 20 stars open a chest of prizes!");
-        Build.Button("OkayButton", panelT, go.GetComponent<DialogAnims>().Hide, "Okay");
         return go;
     }
 

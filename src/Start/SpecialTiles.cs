@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // The special tiles: obstacle and goal tiles of PrefabRefs and Resources "LevelGoalTiles/…".
@@ -166,10 +167,13 @@ public static class SpecialTiles
         GameObject go = Tile(name, sprite, false, typeof(Nest), colorable);
         if (!name.Contains("TopLeft")) return go;
         Nest nest = go.GetComponent<Nest>();
-        nest.babyClowns = new System.Collections.Generic.List<GameObject>();
+        nest.babyClowns = new List<GameObject>();
         for (int i = 0; i < 10; i++)
-            nest.babyClowns.Add(Build.SpriteGo("BabyFish" + i, go.transform, Build.Sprite("BabyFish")).gameObject);
-        for (int i = 0; i < 10; i++) nest.babyClowns[i].transform.localPosition = new Vector3(0.5f + 0.4f * Mathf.Cos(i * 0.63f), -0.5f + 0.4f * Mathf.Sin(i * 0.63f), 0f);
+        {
+            SpriteRenderer baby = Build.SpriteGo("BabyFish" + i, go.transform, Build.Sprite("BabyFish"));
+            baby.transform.localPosition = new Vector3(0.5f + 0.4f * Mathf.Cos(i * 0.63f), -0.5f + 0.4f * Mathf.Sin(i * 0.63f), 0f);
+            nest.babyClowns.Add(baby.gameObject);
+        }
         return go;
     }
 }

@@ -163,6 +163,12 @@ public class Host {
 	}
 
 	public static void Main(string[] args) {
+		if (args.Length > 0 && args[0] == "--validate-levels") {
+			// the developer's tool: the level validation on the running "Game" scene
+			new Host(Console.Out).Wait(1f);
+			new GameObject("LevelValidation").AddComponent<LevelValidation>().ValidateAllGoals();
+			return;
+		}
 		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
 		var host = new Host(Console.Out);
 		string line;
