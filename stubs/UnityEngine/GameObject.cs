@@ -53,7 +53,6 @@ namespace UnityEngine {
 		internal void AttachComponent(Component c) {
 			c.gameObject_ = this;
 			components.Add(c);
-			Runtime.Register(c);
 		}
 
 		public bool activeSelf { get { return activeSelf_; } }
@@ -168,8 +167,7 @@ namespace UnityEngine {
 		public static GameObject Find(string name) {
 			string[] parts = name.Split('/');
 			bool rooted = name.StartsWith("/");
-			foreach (GameObject go in Runtime.AllGameObjects()) {
-				if (!go.activeInHierarchy) continue;
+			foreach (GameObject go in Runtime.ActiveGameObjects()) {
 				if (MatchesPath(go, parts, rooted)) return go;
 			}
 			return null;
@@ -186,7 +184,7 @@ namespace UnityEngine {
 		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			return Runtime.AllGameObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+			return Runtime.ActiveGameObjects().Where(g => g.tag == tag).ToArray();
 		}
 	}
 }

@@ -195,8 +195,7 @@ namespace UnityEngine {
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static Object[] FindObjectsOfType(Type type) {
 			var result = new List<Object>();
-			foreach (GameObject go in Runtime.AllGameObjects()) {
-				if (!go.activeInHierarchy) continue;
+			foreach (GameObject go in Runtime.ActiveGameObjects()) {
 				if (type.IsInstanceOfType(go)) result.Add(go);
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) result.Add(c);

@@ -13,7 +13,6 @@ namespace UnityEngine {
 
 	public static class Runtime {
 		static readonly List<GameObject> roots = new List<GameObject>();
-		static readonly List<Component> components = new List<Component>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -31,7 +30,7 @@ namespace UnityEngine {
 		// ---- host API ----
 		public static void Reset() {
 			foreach (GameObject go in roots.ToArray()) DestroyNow(go);
-			roots.Clear(); components.Clear(); invokes.Clear(); pendingDestroy.Clear(); Exceptions.Clear();
+			roots.Clear(); invokes.Clear(); pendingDestroy.Clear(); Exceptions.Clear();
 			pendingScene = null; fixedAccumulator = 0f;
 			Time.Reset();
 			Input.Reset();
@@ -57,23 +56,24 @@ namespace UnityEngine {
 				fixedAccumulator -= Time.fixedDeltaTime;
 				Time.BeginFixedStep();
 				RunStarts();
-				CallAll("FixedUpdate");
+				List<Component> inStep = ActiveComponents();
+				CallAll("FixedUpdate", inStep);
 				Physics2D.Step(Time.fixedDeltaTime);
-				ResumeCoroutines(Coroutine.Phase.Fixed);
+				ResumeCoroutines(Coroutine.Phase.Fixed, inStep);
 				Time.EndFixedStep();
 			}
 			Input.ProcessEvents();
-			CallAll("Update");
-			ResumeCoroutines(Coroutine.Phase.Update);
+			List<Component> live = ActiveComponents();
+			CallAll("Update", live);
+			ResumeCoroutines(Coroutine.Phase.Update, live);
 			RunInvokes();
-			foreach (Component c in components.ToArray())
+			foreach (Component c in live)
 				if (c is IFrameTick tick && !c.destroyed && (c is Behaviour b ? b.isActiveAndEnabled : c.gameObject.activeInHierarchy)) Guard(() => tick.Tick(Time.deltaTime));
-			CallAll("LateUpdate");
-			ResumeCoroutines(Coroutine.Phase.EndOfFrame);
+			CallAll("LateUpdate", live);
+			ResumeCoroutines(Coroutine.Phase.EndOfFrame, ActiveComponents());
 			RunDestroys();
 			Input.EndFrame();
 			ProcessSceneLoad();
-			if (components.Count > 4 * components.Count(c => !c.destroyed) + 64) components.RemoveAll(c => c.destroyed);
 		}
 
 		public static IEnumerable<GameObject> Roots() { return roots.ToArray(); }
@@ -82,10 +82,16 @@ namespace UnityEngine {
 		internal static void AddRoot(GameObject go) { if (!roots.Contains(go)) roots.Add(go); go.inScene = true; }
 		internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
 		internal static int RootIndex(GameObject go) { return roots.IndexOf(go); }
-		internal static IEnumerable<GameObject> AllGameObjects() {
-			foreach (GameObject root in roots.ToArray())
-				foreach (Transform t in root.transform.SelfAndDescendants())
-					if (!t.gameObject.destroyed) yield return t.gameObject;
+		// the scene's active objects, parents first (inactive branches, like the prefabs' holder, are skipped)
+		internal static List<GameObject> ActiveGameObjects() {
+			var result = new List<GameObject>();
+			foreach (GameObject root in roots.ToArray()) AddActive(root.transform, result);
+			return result;
+		}
+		static void AddActive(Transform t, List<GameObject> result) {
+			if (!t.gameObject.activeSelf_ || t.gameObject.destroyed) return;
+			result.Add(t.gameObject);
+			for (int i = 0; i < t.children.Count; i++) AddActive(t.children[i], result);
 		}
 		internal static void RequestScene(string name) { pendingScene = name; }
 		static void ProcessSceneLoad() {
@@ -105,10 +111,15 @@ namespace UnityEngine {
 		}
 
 		// ---- registration and lifecycle ----
-		internal static void Register(Component c) { components.Add(c); }
+		// the components of the scene's active objects, at the time of the call
+		static List<Component> ActiveComponents() {
+			var result = new List<Component>();
+			foreach (GameObject go in ActiveGameObjects()) result.AddRange(go.components);
+			return result;
+		}
 
 		static IEnumerable<MonoBehaviour> Behaviours() {
-			foreach (Component c in components.ToArray())
+			foreach (Component c in ActiveComponents())
 				if (c is MonoBehaviour mb && !mb.destroyed && mb.isActiveAndEnabled) yield return mb;
 		}
 
@@ -179,8 +190,8 @@ namespace UnityEngine {
 			}
 		}
 
-		static void CallAll(string method) {
-			foreach (Component c in components.ToArray()) {
+		static void CallAll(string method, List<Component> live) {
+			foreach (Component c in live) {
 				if (!(c is MonoBehaviour mb) || !mb.started || mb.destroyed || !mb.isActiveAndEnabled) continue;
 				MethodInfo m = FindMethod(mb.GetType(), method, 0);
 				if (m != null) Call(mb, m, null);
@@ -248,8 +259,8 @@ namespace UnityEngine {
 		}
 
 		// ---- coroutines ----
-		static void ResumeCoroutines(Coroutine.Phase phase) {
-			foreach (Component c in components.ToArray()) {
+		static void ResumeCoroutines(Coroutine.Phase phase, List<Component> live) {
+			foreach (Component c in live) {
 				if (!(c is MonoBehaviour mb) || mb.destroyed || mb.coroutines.Count == 0) continue;
 				foreach (Coroutine co in mb.coroutines.ToArray())
 					if (!co.done && co.Ready(phase)) co.Step(null);
