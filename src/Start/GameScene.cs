@@ -70,6 +70,8 @@ public static class GameScene
         r.matchableMG = global.AddComponent<MatchableManager>();
         r.tileCreator = global.AddComponent<TileCreator>();
         r.fishTileMG = global.AddComponent<FishTileManager>();
+        global.AddComponent<FishTileComboIndication>();
+        global.AddComponent<MatchableIndicators>();
         r.offboardTilePicker = global.AddComponent<OffboardTilePicker>();
         r.tileLocking = global.AddComponent<TileLocking>();
         r.swimFishCreator = global.AddComponent<SwimmingFishCreator>();

@@ -117,6 +117,7 @@ public static class ShopAndRewards
         wheel.angularDrag = 0.5f;
         wheel.constraints = RigidbodyConstraints2D.FreezePosition;
         Build.Image("Flipper", panelT, Build.Sprite("PrizeWheelFlipper")).gameObject.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        panelT.Find("Flipper").gameObject.AddComponent<PrizeFlipper>();
         var lights = Build.Ui("Lights", panelT).AddComponent<PrizeLightsController>();
         lights.lightImages = new Image[8];
         for (int i = 0; i < 8; i++) lights.lightImages[i] = Build.Image("Light", lights.transform, Build.Sprite("PrizeLightOff"));

@@ -40,11 +40,11 @@ public static class Tiles
             case "mdLrgSparkleShockFX": return Fx("MdLrgSparkleShockFX");
             case "largeSparkleShockFX": return Fx("LargeSparkleShockFX");
             case "boostPopFX": return Fx("BoostPopFX", "Pulse");
-            case "glowTrailFX": return Fx("GlowTrailFX");
-            case "bubbleTrailParticles": return Fx("BubbleTrailParticles");
-            case "rainbowTrailFX": return Fx("RainbowTrailFX", "Trail");
+            case "glowTrailFX": return Trail("GlowTrailFX");
+            case "bubbleTrailParticles": return Trail("BubbleTrailParticles");
+            case "rainbowTrailFX": return Trail("RainbowTrailFX", "Trail");
             case "starBurstFX": return Burst("StarBurstFX");
-            case "fishGlowFX": return Burst("FishGlowFX");
+            case "fishGlowFX": return Build.Prefab("FishGlowFX", typeof(ParticleSystem));
             case "glowParticles": return Build.Prefab("GlowParticles", typeof(ParticleSystem));
 
             case "pointsText": return PointsText();
@@ -120,6 +120,14 @@ public static class Tiles
         fx.allPS.Add(go.GetComponent<ParticleSystem>());
         foreach (string child in children) fx.allPS.Add(Build.Go(child, go.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>());
         go.GetComponent<AutoPoolable>().poolInSeconds = 1.5f;
+        return go;
+    }
+
+    // a swimmer's trail: it leaves with its swimmer and goes back to the pool a while after (BubbleTrail)
+    static GameObject Trail(string name, params string[] children)
+    {
+        GameObject go = Build.Prefab(name, typeof(ParticleSystem), typeof(BubbleTrail));
+        foreach (string child in children) Build.Go(child, go.transform, typeof(ParticleSystem));
         return go;
     }
 
