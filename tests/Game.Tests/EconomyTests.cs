@@ -20,13 +20,7 @@ public class EconomyTests
         return game.Boot();
     }
 
-    public static string Text(TestGame game, string path) { return game.Find(path).GetComponent<TMP_Text>().text; }
 
-    static bool Shown(TestGame game, string path)
-    {
-        GameObject go = game.Host.Find(path);
-        return go && go.activeInHierarchy;
-    }
 
     static int BoostsCount(GlobalRefs r) { return r.boosts.AllBoosts().Sum(b => b.Count); }
 
@@ -37,15 +31,15 @@ public class EconomyTests
         {
             var r = game.R;
             UnityEngine.Random.InitState(2);
-            Assert.Equal("5", Text(game, Lives + "Icon/LivesText"));
-            Assert.Equal("50", Text(game, "GlobalCanvas/CurrencyTray/Coins/CoinsText"));
+            Assert.Equal("5", game.Text(Lives + "Icon/LivesText"));
+            Assert.Equal("50", game.Text("GlobalCanvas/CurrencyTray/Coins/CoinsText"));
             Vector3 pair = game.Find("GlobalCanvas/Dialogs/LevelTutorials/TutorialArrow").transform.position;
             game.Host.TapAt(pair.x, pair.y);
             game.Host.Wait(1.5f);
             Assert.Equal(4, r.livesMG.livesLeft);
-            Assert.Equal("4", Text(game, Lives + "Icon/LivesText"));
-            Assert.Matches("^(29:[0-5][0-9]|30:00)$", Text(game, Lives + "TimeText"));
-            Assert.True(Shown(game, Lives + "BuyButton"));
+            Assert.Equal("4", game.Text(Lives + "Icon/LivesText"));
+            Assert.Matches("^(29:[0-5][0-9]|30:00)$", game.Text(Lives + "TimeText"));
+            Assert.True(game.Shown(Lives + "BuyButton"));
 
             game.Tap("GlobalCanvas/Dialogs/LevelTutorials/Panel/ContinueButton");
             while (r.winLose.LevelIsInPlay() && r.movesMG.movesRemaining > 0)
@@ -59,7 +53,7 @@ public class EconomyTests
             game.Host.Wait(2f);
             Assert.True(r.goalMG.goalItems.All(g => g.numLeft <= 0), "level 1 not won");
             Assert.Equal(5, r.livesMG.livesLeft);
-            Assert.Equal("Full", Text(game, Lives + "TimeText"));
+            Assert.Equal("Full", game.Text(Lives + "TimeText"));
             game.NoExceptions();
         }
     }
@@ -70,17 +64,17 @@ public class EconomyTests
         using (var game = Saved(2))
         {
             var r = game.R;
-            Assert.Equal("2", Text(game, Lives + "Icon/LivesText"));
+            Assert.Equal("2", game.Text(Lives + "Icon/LivesText"));
             game.Tap(Lives + "BuyButton");
             game.Host.Wait(1f);
-            Assert.Equal(Text(game, Lives + "TimeText"), Text(game, LivesDialog + "Inset/TextBox/TimerText"));
+            Assert.Equal(game.Text(Lives + "TimeText"), game.Text(LivesDialog + "Inset/TextBox/TimerText"));
             game.Tap(LivesDialog + "Buttons/RefillButton");
             game.Host.Wait(1.5f);
-            Assert.Equal("5", Text(game, Lives + "Icon/LivesText"));
-            Assert.Equal("25", Text(game, "GlobalCanvas/CurrencyTray/Coins/CoinsText"));
+            Assert.Equal("5", game.Text(Lives + "Icon/LivesText"));
+            Assert.Equal("25", game.Text("GlobalCanvas/CurrencyTray/Coins/CoinsText"));
             Assert.Equal(25, r.saveLoad.LoadInt("xY03k000"));
-            Assert.False(Shown(game, "GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
-            Assert.False(Shown(game, Lives + "BuyButton"));
+            Assert.False(game.Shown("GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
+            Assert.False(game.Shown(Lives + "BuyButton"));
             game.NoExceptions();
         }
     }
@@ -98,14 +92,14 @@ public class EconomyTests
             game.Host.Wait(1.5f);
             Assert.Equal(5, r.livesMG.livesLeft);
             Assert.Equal(50, r.currencyManager.HardCurrencyCount);
-            Assert.False(Shown(game, "GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
+            Assert.False(game.Shown("GlobalCanvas/Dialogs/BuyLivesDialog(Clone)"));
 
             r.livesMG.SpendALife();
             r.adShower.TryLoadAds();
             game.Host.Wait(1.5f);
             game.Tap(Lives + "BuyButton");
             game.Host.Wait(1f);
-            Assert.False(Shown(game, LivesDialog + "Buttons/VideoButton"));
+            Assert.False(game.Shown(LivesDialog + "Buttons/VideoButton"));
             game.NoExceptions();
         }
     }
@@ -129,7 +123,7 @@ public class EconomyTests
 
             game.Host.Tap(shop.GetComponentInChildren<BasicCoinsPackageItem>().costButton.gameObject);
             game.Host.Wait(1f);
-            Assert.Equal("Payment Declined", Text(game, "GlobalCanvas/Dialogs/GenericMessageDialog(Clone)/Panel/TitleText"));
+            Assert.Equal("Payment Declined", game.Text("GlobalCanvas/Dialogs/GenericMessageDialog(Clone)/Panel/TitleText"));
             Assert.False(r.loadingIndicator.gameObject.activeSelf);
 
             UnityPurchasing.PurchasesArePaid = true;

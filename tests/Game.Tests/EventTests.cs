@@ -66,13 +66,7 @@ public class EventTests : IDisposable
         }
     }
 
-    static bool Shown(TestGame game, string path)
-    {
-        GameObject go = game.Host.Find(path);
-        return go && go.activeInHierarchy;
-    }
 
-    static string Text(TestGame game, string path) { return game.Find(path).GetComponent<TMP_Text>().text; }
 
     [Fact]
     public void FishPiperStartsAndANewLevelRaisesItsPipe()
@@ -114,7 +108,7 @@ public class EventTests : IDisposable
             game.R.movesMG.UserMadeAMove();
             game.Host.Wait(3);
             game.Tap(Dialogs + "ContinueDialog(Clone)/Panel/QuitButton");
-            Assert.True(Shown(game, Dialogs + "ContinueDialog(Clone)/Panel/InsetPipeWarning"));
+            Assert.True(game.Shown(Dialogs + "ContinueDialog(Clone)/Panel/InsetPipeWarning"));
             Assert.Equal(2, game.R.fishPiperMG.fishPiperPipeLevel);
             game.Tap(Dialogs + "ContinueDialog(Clone)/Panel/QuitButton");
             Assert.Equal(0, game.R.fishPiperMG.fishPiperPipeLevel);
@@ -128,9 +122,9 @@ public class EventTests : IDisposable
     {
         using (var game = PiperSaved(DateTime.Now.AddSeconds(20), 1).Boot())
         {
-            Assert.True(Shown(game, PiperButton));
+            Assert.True(game.Shown(PiperButton));
             game.Host.Wait(22);
-            Assert.False(Shown(game, PiperButton));
+            Assert.False(game.Shown(PiperButton));
             Assert.True(game.R.SpacerNonEventMG.IsRunning());
             game.NoExceptions();
         }
@@ -142,14 +136,14 @@ public class EventTests : IDisposable
         using (var game = PiperSaved(DateTime.Now.AddHours(-1), 2).Boot())
         {
             DismissOthers(game);
-            Assert.False(Shown(game, PiperButton));
+            Assert.False(game.Shown(PiperButton));
             Assert.False(game.R.fishPiperMG.Enabled);
             DateTime spacerEnd = game.R.SpacerNonEventMG.EventEndTime;
             Assert.True(spacerEnd > DateTime.Now);
 
             game.Restart();
             DismissOthers(game);
-            Assert.False(Shown(game, PiperButton));
+            Assert.False(game.Shown(PiperButton));
             Assert.Equal(spacerEnd, game.R.SpacerNonEventMG.EventEndTime);
             game.NoExceptions();
         }
@@ -164,11 +158,11 @@ public class EventTests : IDisposable
             DismissOthers(game);
             string name = Dialogs + "StarfishTourneyNameDialog(Clone)/Panel/";
             game.Tap(name + "SubmitButton");
-            Assert.Equal("Please enter a longer name.", Text(game, name + "InstructionsText"));
+            Assert.Equal("Please enter a longer name.", game.Text(name + "InstructionsText"));
             game.Host.Type(game.Find(name + "NameInput"), "Nemo");
             game.Tap(name + "SubmitButton");
             game.Host.Wait(2);
-            Assert.Equal("Nemo", Text(game, "GlobalCanvas/Sidebar/PlayerNameSupport/PlayerName"));
+            Assert.Equal("Nemo", game.Text("GlobalCanvas/Sidebar/PlayerNameSupport/PlayerName"));
             game.Tap(Dialogs + "StarfishTourneyInfoDialog(Clone)/Panel/OkayButton");
             game.Host.Wait(1);
 
@@ -178,9 +172,9 @@ public class EventTests : IDisposable
             game.Tap(TourneyButton);
             game.Host.Wait(1);
             string row = Dialogs + "StarfishTourneyDialog(Clone)/Panel/PlayerTourneyLeaderboardRow/";
-            Assert.Equal("1", Text(game, row + "RankText"));
-            Assert.Equal("Nemo", Text(game, row + "NameText"));
-            Assert.Equal("3", Text(game, row + "ScoreText"));
+            Assert.Equal("1", game.Text(row + "RankText"));
+            Assert.Equal("Nemo", game.Text(row + "NameText"));
+            Assert.Equal("3", game.Text(row + "ScoreText"));
             game.NoExceptions();
         }
     }
@@ -201,7 +195,7 @@ public class EventTests : IDisposable
             game.Host.Wait(8);
             Assert.Equal(coins + 250, game.R.currencyManager.HardCurrencyCount);
             Assert.Equal(timeKey + 7 * 24 * 3600, PlayerPrefs.GetInt("starfishTourneyTimeStampKey"));
-            Assert.True(Shown(game, TourneyButton));
+            Assert.True(game.Shown(TourneyButton));
             game.NoExceptions();
         }
     }

@@ -79,13 +79,13 @@ public class RewardsTests
             Assert.Equal("Level 10", game.R.lvUpRewardsMG.lvUpRewardsButton.levelText.text);
             game.Tap("GlobalCanvas/MapUIGroup/LvUpRewardsButton");
             game.Host.Wait(1f);
-            Assert.Equal("Complete 4 more levels to open!", EconomyTests.Text(game, Dialogs + "RewardsInfoDialog(Clone)/Panel/DescriptionText"));
+            Assert.Equal("Complete 4 more levels to open!", game.Text(Dialogs + "RewardsInfoDialog(Clone)/Panel/DescriptionText"));
             game.Tap(Dialogs + "RewardsInfoDialog(Clone)/Panel/CloseButton");
             game.Host.Wait(1f);
             Assert.Equal("7/20", game.R.starRewardsMG.starRewardsButton.countText.text);
             game.Tap("GlobalCanvas/MapUIGroup/StarRewardsButton");
             game.Host.Wait(1f);
-            Assert.Equal("Collect 13 more stars to open!", EconomyTests.Text(game, Dialogs + "RewardsInfoDialog(Clone)/Panel/DescriptionText"));
+            Assert.Equal("Collect 13 more stars to open!", game.Text(Dialogs + "RewardsInfoDialog(Clone)/Panel/DescriptionText"));
             Assert.Null(game.Host.Find(Dialogs + "StarRewardsClaimDialog(Clone)"));
             game.NoExceptions();
         }
@@ -96,10 +96,10 @@ public class RewardsTests
     {
         Rigidbody2D wheel = game.Find(Wheel + "Wheel").GetComponent<Rigidbody2D>();
         game.Host.Wait(2f);
-        Assert.Equal("Stop", EconomyTests.Text(game, Wheel + "Button/ButtonText"));
+        Assert.Equal("Stop", game.Text(Wheel + "Button/ButtonText"));
         Assert.True(wheel.angularVelocity > 100f);
         game.Tap(Wheel + "Button");
-        for (int i = 0; i < 60 && EconomyTests.Text(game, Wheel + "Button/ButtonText") != "Claim Prize!"; i++) game.Host.Wait(0.5f);
+        for (int i = 0; i < 60 && game.Text(Wheel + "Button/ButtonText") != "Claim Prize!"; i++) game.Host.Wait(0.5f);
         Assert.True(wheel.angularVelocity < 3f);
         return wheel;
     }
@@ -123,12 +123,12 @@ public class RewardsTests
 
             game.Tap(Wheel + "Button");
             game.Host.Wait(1f);
-            Assert.Equal("Watch Video to \n Spin Again", EconomyTests.Text(game, Wheel + "Button/ButtonText"));
+            Assert.Equal("Watch Video to \n Spin Again", game.Text(Wheel + "Button/ButtonText"));
             game.Tap(Wheel + "Button");
             SpinAndStop(game);
             game.Tap(Wheel + "Button");
             game.Host.Wait(1f);
-            Assert.Equal("Okay!", EconomyTests.Text(game, Wheel + "Button/ButtonText"));
+            Assert.Equal("Okay!", game.Text(Wheel + "Button/ButtonText"));
             game.NoExceptions();
         }
     }
@@ -142,7 +142,7 @@ public class RewardsTests
             game.Boot();
             game.Tap("GlobalCanvas/MapUIGroup/PrizeWheelButton");
             game.Host.Wait(3f);
-            Assert.Equal("Okay!", EconomyTests.Text(game, Wheel + "Button/ButtonText"));
+            Assert.Equal("Okay!", game.Text(Wheel + "Button/ButtonText"));
             Assert.True(game.Find(Wheel + "SpentTextGroup").activeInHierarchy);
             Assert.Equal(0f, game.Find(Wheel + "Wheel").GetComponent<Rigidbody2D>().angularVelocity);
             game.Tap(Wheel + "Button");

@@ -57,6 +57,14 @@ public sealed class TestGame : IDisposable
 
     public void Tap(string path) { Host.Tap(Find(path)); }
 
+    public string Text(string path) { return Find(path).GetComponent<TMPro.TMP_Text>().text; }
+
+    public bool Shown(string path)
+    {
+        GameObject go = Host.Find(path);
+        return go && go.activeInHierarchy;
+    }
+
     // closes the dialogs that are up (the map queues some at start), as their close buttons do
     public void CloseDialogs()
     {
