@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -101,6 +102,7 @@ public static class Dialogs
         Transform panelT;
         GameObject go = Dialog("LevelTutorials", parent, out panelT, typeof(ShellTutorial), typeof(FishTutorial), typeof(BoosterTutorial));
         var tuts = go.AddComponent<LevelTutorials>();
+        tuts.tilesToLift = new List<GameObject>();
         Transform main = Build.Image("MainImage", panelT).transform;
         Build.Text("TutorialText", main);
         Build.Button("ContinueButton", panelT, tuts.TryCompleteTutorial, "Continue");

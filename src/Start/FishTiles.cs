@@ -17,8 +17,8 @@ public static class FishTiles
             case "tileSwordfishStaticSideways": return Swordfish("FishTileSwordfishStatic", "SwordfishSideways", false);
             case "tileSwordfishStaticUpwards": return Swordfish("FishTileSwordfishStatic", "SwordfishUpwards", true);
             // the half a swordfish the first of two swimming swordfish leaves: the second one completes it
-            case "tileSwordfishSidewaysPartial": return Fish("FishTileSwordfishSidewaysPartial", "SwordfishSidewaysPartial", null);
-            case "tileSwordfishUpwardsPartial": return Fish("FishTileSwordfishUpwardsPartial", "SwordfishUpwardsPartial", null);
+            case "tileSwordfishSidewaysPartial": return Partial("FishTileSwordfishSidewaysPartial", "SwordfishSidewaysPartial");
+            case "tileSwordfishUpwardsPartial": return Partial("FishTileSwordfishUpwardsPartial", "SwordfishUpwardsPartial");
             case "tileOctopus": return Octopus();
 
             case "swordfishUp": return Projectile("SwordfishUp", Vector2.up, 0f);
@@ -43,6 +43,15 @@ public static class FishTiles
         goal.glowable = go.AddComponent<Glowable>();
         if (kind != null) go.AddComponent(kind);
         go.AddComponent<FishTile>();
+        return go;
+    }
+
+    // half a swordfish is no Swordfish goal: its GoalTile stays off, so it takes no goal type from its name
+    // and counts nothing when the second fish replaces it; the whole swordfish counts once
+    static GameObject Partial(string name, string sprite)
+    {
+        GameObject go = Fish(name, sprite, null);
+        go.GetComponent<GoalTile>().enabled = false;
         return go;
     }
 

@@ -200,6 +200,7 @@ public static class GameScene
         Build.Button("SidebarButton", mapUiT, null).onClick.AddListener(() => r.sidebarGO.GetComponent<Sidebar>().ToggleSupportView());
         GameObject saleParent = Build.Ui("SaleButtonParent", mapUiT);
         r.salesMG.saleButtonParentT = saleParent.transform;
+        r.salesMG.holidaySaleButtonPrefab = Build.Button("HolidaySaleButton", Build.PrefabHolder(), r.salesMG.ShowHolidaySaleDialog).gameObject;
     }
 
     // the support view: the player's name, support email, coupons and the mute toggles

@@ -145,6 +145,31 @@ public class EconomyTests
     }
 
     [Fact]
+    public void InAHolidayTheSaleButtonShowsTheSaleDialogAndItsPurchaseGrantsNothing()
+    {
+        var holiday = new HolidayType("Test Day", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1), Color.red);
+        Holidays.AllHolidays.Add(holiday);
+        try
+        {
+            using (var game = Saved(5, 10))
+            {
+                var r = game.R;
+                game.CloseDialogs();    // the sale shows itself at start
+                game.Tap("GlobalCanvas/MapUIGroup/SaleButtonParent/HolidaySaleButton(Clone)");
+                game.Host.Wait(1f);
+                Assert.Equal("Test Day", game.Text("GlobalCanvas/Dialogs/HolidaySaleDialog(Clone)/Panel/TitleText"));
+                game.Tap("GlobalCanvas/Dialogs/HolidaySaleDialog(Clone)/Panel/BuyButton");
+                game.Host.Wait(1f);
+                Assert.Equal("Payment Declined", game.Text("GlobalCanvas/Dialogs/GenericMessageDialog(Clone)/Panel/TitleText"));
+                Assert.Equal(10, r.currencyManager.HardCurrencyCount);
+                Assert.True(game.Shown("GlobalCanvas/MapUIGroup/SaleButtonParent/HolidaySaleButton(Clone)"));
+                game.NoExceptions();
+            }
+        }
+        finally { Holidays.AllHolidays.Remove(holiday); }
+    }
+
+    [Fact]
     public void NoHolidaySaleIsOnToday()
     {
         using (var game = new TestGame().WithLevelsBeaten(5).Boot())

@@ -151,6 +151,48 @@ public class FishAndBoosterTests
     }
 
     [Fact]
+    public void OnTheNarwhalsUnlockLevelItsToggleShowsItsInstructionsAndTheBoosterWorks()
+    {
+        var game = new TestGame().WithLevelsBeaten(7);
+        new GameObject("SaveLoad").AddComponent<SaveLoad>().SaveInt("MFnwc", 3);    // the three the win of level 7 gave
+        using (game.Boot())
+        {
+            game.CloseDialogs();
+            game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
+            game.Host.Wait(1);
+            game.Tap(StartPanel + "PlayButton");
+            game.Host.Wait(4);
+            Assert.Equal(8, game.R.levelLoader.CurrentLevelNumber);
+
+            game.Tap(Tray + "ToggleNarwhal");
+            Assert.True(game.R.boosterInstructions.CurrentlyShowing());
+            Assert.Equal(game.R.boosts.Narwhal.Instructions[0], game.Text("Main Camera/Levels/LevelCanvas/BoosterInstructions/InstructionsGroup/Instructions"));
+            GameObject shell = GameObject.FindGameObjectsWithTag("Tile").First(t => t.GetComponent<Matchable>());
+            game.Host.TapAt(shell.transform.position.x, shell.transform.position.y);
+            game.Host.Wait(10);
+            Assert.True(shell == null, "the narwhal did not break the shell");
+            Assert.Equal(2, game.R.boosts.Narwhal.Count);
+            game.NoExceptions();
+        }
+    }
+
+    // one booster makes one swordfish: the half that the first fish leaves on the bottom row's shell does not count
+    [Fact]
+    public void TheUpwardSwordfishBoosterCountsOnceForTheSwordfishGoal()
+    {
+        using (TestGame game = Play(96))
+        {
+            GoalItemType swordfish = game.R.goalMG.goalItems.Single(g => g.goalType == game.R.goalTypes.Swordfish);
+            Matchable shell = TileUtil.AllMatchables().OrderBy(m => m.transform.position.y).ThenBy(m => m.transform.position.x).First(m => m.name.StartsWith("TileBasic"));
+            game.Tap(Tray + "ToggleSwordUpward");
+            game.Host.TapAt(shell.transform.position.x, shell.transform.position.y);
+            game.Host.Wait(6);
+            Assert.Equal(5, swordfish.numLeft);
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
     public void AtZeroBuyingThreeSpendsTheCostAndWithTooFewCoinsTheShopOpens()
     {
         using (TestGame game = Level1(0, Costs.narwhalCost + 10))

@@ -51,6 +51,7 @@ public class MapTests
             game.Host.Wait(1f);
 
             Assert.True(r.mapGO.activeSelf);
+            Assert.Equal("31", r.nextLevelButton.numberText.text);
             AreaUnlockedDialog dialog;
             while ((dialog = Object.FindObjectOfType<AreaUnlockedDialog>()) == null)
             {   // the map's other queued dialogs come first

@@ -13,6 +13,12 @@ public class NextLevelButton : MonoBehaviour
     void Start()
     {
         UpdateNumberText();
+        MatchySceneManager.OnMapShowing += UpdateNumberText;
+    }
+
+    void OnDestroy()
+    {
+        MatchySceneManager.OnMapShowing -= UpdateNumberText;
     }
 
     public void UpdateNumberText()

@@ -670,7 +670,7 @@ public class TileUtil : MonoBehaviour
 	public static Sprite SemiRandomUnlockedTileSpriteForTeapot()
 	{
 		List<Sprite> sprites = AllUnlockedTileSpritesForTeapot();
-		int count = Random.Range(0, sprites.Count - 1);
+		int count = Random.Range(0, sprites.Count);
 		return sprites[count];
 	}
 	public static bool IsOverlayTile(GameObject tileGO)
