@@ -52,9 +52,17 @@ public class CouponTests : IDisposable
     public void AnInvalidCodeSendsNothingAndNoServerIsAConnectionError()
     {
         int coins = game.R.currencyManager.HardCurrencyCount;
-        Assert.Equal("Code is not valid.", Redeem("12ab"));
-        Assert.Equal("12ab", game.Find(Coupon + "CouponInput").GetComponent<TMPro.TMP_InputField>().text);
-        Assert.Equal("", Redeem(""));
+        var serverLog = new System.IO.StringWriter();     // the server logs a line for each request it gets
+        System.IO.TextWriter stdout = Console.Out;
+        Console.SetOut(serverLog);
+        try
+        {
+            Assert.Equal("Code is not valid.", Redeem("12ab"));
+            Assert.Equal("12ab", game.Find(Coupon + "CouponInput").GetComponent<TMPro.TMP_InputField>().text);
+            Assert.Equal("", Redeem(""));
+        }
+        finally { Console.SetOut(stdout); }
+        Assert.Equal("", serverLog.ToString());
 
         server.Stop();
         Assert.Equal("Error: Check connection or try again later.", Redeem("24680"));

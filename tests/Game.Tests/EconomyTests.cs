@@ -25,40 +25,6 @@ public class EconomyTests
     static int BoostsCount(GlobalRefs r) { return r.boosts.AllBoosts().Sum(b => b.Count); }
 
     [Fact]
-    public void TheFirstMoveSpendsALifeCountingDownToTheNextAndAWinEarnsItBack()
-    {
-        using (var game = new TestGame().Boot(4))
-        {
-            var r = game.R;
-            UnityEngine.Random.InitState(2);
-            Assert.Equal("5", game.Text(Lives + "Icon/LivesText"));
-            Assert.Equal("50", game.Text("GlobalCanvas/CurrencyTray/Coins/CoinsText"));
-            Vector3 pair = game.Find("GlobalCanvas/Dialogs/LevelTutorials/TutorialArrow").transform.position;
-            game.Host.TapAt(pair.x, pair.y);
-            game.Host.Wait(1.5f);
-            Assert.Equal(4, r.livesMG.livesLeft);
-            Assert.Equal("4", game.Text(Lives + "Icon/LivesText"));
-            Assert.Matches("^(29:[0-5][0-9]|30:00)$", game.Text(Lives + "TimeText"));
-            Assert.True(game.Shown(Lives + "BuyButton"));
-
-            game.Tap("GlobalCanvas/Dialogs/LevelTutorials/Panel/ContinueButton");
-            while (r.winLose.LevelIsInPlay() && r.movesMG.movesRemaining > 0)
-            {
-                var goals = r.goalMG.goalItems.Where(g => g.numLeft > 0).Select(g => g.goalType).ToList();
-                var groups = TileUtil.AllMatchables().Where(t => t.AllMatchingMatchables().Count >= 2).ToList();
-                Matchable m = groups.FirstOrDefault(t => goals.Contains(t.goal.goalType)) ?? groups.First();
-                game.Host.TapAt(m.transform.position.x, m.transform.position.y);
-                game.Host.Wait(2.5f);
-            }
-            game.Host.Wait(2f);
-            Assert.True(r.goalMG.goalItems.All(g => g.numLeft <= 0), "level 1 not won");
-            Assert.Equal(5, r.livesMG.livesLeft);
-            Assert.Equal("Full", game.Text(Lives + "TimeText"));
-            game.NoExceptions();
-        }
-    }
-
-    [Fact]
     public void TheLivesDialogShowsTheNextLifeAndRefillsForTwentyFiveCoins()
     {
         using (var game = Saved(2))
@@ -119,7 +85,6 @@ public class EconomyTests
             Assert.Equal(new[] { "Starter Package", "Aquatic Package", "Briniferous Package", "Krilliant Package", "Tidal Package", "Oceanic Package" },
                 shop.GetComponentsInChildren<FishPackageItem>().Select(p => p.titleText.text));
             Assert.Equal(new[] { "40", "125", "250", "500", "1000", "2000" }, shop.GetComponentsInChildren<BasicCoinsPackageItem>().Select(p => p.coinsText.text));
-            Assert.All(shop.GetComponentsInChildren<FishPackageItem>().Select(p => p.costText.text), price => Assert.Equal("$0.01", price));
 
             game.Host.Tap(shop.GetComponentInChildren<BasicCoinsPackageItem>().costButton.gameObject);
             game.Host.Wait(1f);

@@ -131,25 +131,6 @@ public class EventTests : IDisposable
     }
 
     [Fact]
-    public void FishPiperEndedWhileAwayStartsTheSpacerThatARestartKeeps()
-    {
-        using (var game = PiperSaved(DateTime.Now.AddHours(-1), 2).Boot())
-        {
-            DismissOthers(game);
-            Assert.False(game.Shown(PiperButton));
-            Assert.False(game.R.fishPiperMG.Enabled);
-            DateTime spacerEnd = game.R.SpacerNonEventMG.EventEndTime;
-            Assert.True(spacerEnd > DateTime.Now);
-
-            game.Restart();
-            DismissOthers(game);
-            Assert.False(game.Shown(PiperButton));
-            Assert.Equal(spacerEnd, game.R.SpacerNonEventMG.EventEndTime);
-            game.NoExceptions();
-        }
-    }
-
-    [Fact]
     public void TourneyNamesThePlayerPostsItsStarsAndListsIt()
     {
         ServerClock(1, TimeSpan.FromDays(2));

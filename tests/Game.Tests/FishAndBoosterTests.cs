@@ -9,7 +9,6 @@ using Xunit;
 public class FishAndBoosterTests
 {
     const string Tray = "Main Camera/Levels/LevelCanvas/BoosterTray/";
-    const string StartPanel = "GlobalCanvas/Dialogs/LevelStartDialog/Panel/";
 
     static TestGame Play(int level, int boosters = 3, int coins = 500, params string[] preLevel)
     {
@@ -19,12 +18,7 @@ public class FishAndBoosterTests
         save.SaveInt("xY03k000", coins);
         game.Boot();
         UnityEngine.Random.InitState(6);
-        game.R.levelStartDialog.SetupAndShow(level);
-        game.Host.Wait(1);
-        foreach (string toggle in preLevel) game.Tap(StartPanel + "PreLevelBoosters/" + toggle);
-        game.Tap(StartPanel + "PlayButton");
-        game.Host.Wait(4);
-        return game;
+        return game.PlayLevel(level, preLevel);
     }
 
     // level 1 with its tutorial done: the lifted pair tapped, then Continue
@@ -155,15 +149,8 @@ public class FishAndBoosterTests
     {
         var game = new TestGame().WithLevelsBeaten(7);
         new GameObject("SaveLoad").AddComponent<SaveLoad>().SaveInt("MFnwc", 3);    // the three the win of level 7 gave
-        using (game.Boot())
+        using (game.Boot().PlayLevel(8))
         {
-            game.CloseDialogs();
-            game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
-            game.Host.Wait(1);
-            game.Tap(StartPanel + "PlayButton");
-            game.Host.Wait(4);
-            Assert.Equal(8, game.R.levelLoader.CurrentLevelNumber);
-
             game.Tap(Tray + "ToggleNarwhal");
             Assert.True(game.R.boosterInstructions.CurrentlyShowing());
             Assert.Equal(game.R.boosts.Narwhal.Instructions[0], game.Text("Main Camera/Levels/LevelCanvas/BoosterInstructions/InstructionsGroup/Instructions"));
@@ -212,7 +199,8 @@ public class FishAndBoosterTests
             game.Host.Wait(1);
             Assert.Equal(10, game.R.currencyManager.HardCurrencyCount);
             Assert.Equal(0, game.R.boosts.SwordfishSideways.Count);
-            Assert.True(UnityEngine.Object.FindObjectOfType<ShopDialog>() != null || game.Log.Contains("can't find ShopDialog"), "the shop was not opened");
+            Assert.True(UnityEngine.Object.FindObjectOfType<ShopDialog>() != null, "the shop was not opened");
+            game.NoExceptions();
         }
     }
 

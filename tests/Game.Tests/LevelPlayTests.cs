@@ -70,10 +70,13 @@ public class LevelPlayTests
         {
             UnityEngine.Random.InitState(2);
             FinishTutorial(game);
+            Assert.Equal("4", game.Text("GlobalCanvas/CurrencyTray/Lives/Icon/LivesText"));   // a life spent on the first move
             PlayUntilOver(game);
             game.Host.Wait(15f);    // the win sequence: blast text, fish blast, the mermaid's swim
 
             var r = game.R;
+            Assert.Equal(5, r.livesMG.livesLeft);     // and earned back on the win
+            Assert.Equal("Full", game.Text("GlobalCanvas/CurrencyTray/Lives/TimeText"));
             Assert.True(r.levelCompleteDialog.gameObject.activeSelf);
             Assert.Equal(r.score.currentScore.ToString(), r.levelCompleteDialog.scoreText.text);
             Assert.Equal(r.score.currentScore, new GameObject("SaveLoad").AddComponent<SaveLoad>().LoadIntArray("MFhsRcd")[1]);

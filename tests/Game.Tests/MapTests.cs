@@ -38,12 +38,7 @@ public class MapTests
         using (var game = new TestGame().WithLevelsBeaten(29).Boot())
         {
             var r = game.R;
-            game.CloseDialogs();
-            game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
-            game.Host.Wait(1f);
-            game.Tap("GlobalCanvas/Dialogs/LevelStartDialog/Panel/PlayButton");
-            game.Host.Wait(4f);
-            Assert.Equal(30, r.levelLoader.CurrentLevelNumber);
+            game.PlayLevel(30);
             foreach (GoalItemType goal in r.goalMG.goalItems.ToList())     // the mermaids reach the bottom
                 while (r.goalMG.NumberLeft(goal.goalType) > 0) r.goalMG.GoalCollected(goal.goalType);
             game.Host.Wait(15f);

@@ -7,16 +7,6 @@ using Xunit;
 // The options menu, the mute toggles, the level tutorial and the hints.
 public class OptionsTests
 {
-    static void PlayLevel(TestGame game, int level)
-    {
-        game.CloseDialogs();
-        game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
-        game.Host.Wait(1f);
-        game.Tap("GlobalCanvas/Dialogs/LevelStartDialog/Panel/PlayButton");
-        game.Host.Wait(4f);
-        Assert.Equal(level, game.R.levelLoader.CurrentLevelNumber);
-    }
-
     static void Exit(TestGame game)
     {
         game.Tap("Main Camera/Levels/LevelCanvas/LevelHUD/OptionsButton");
@@ -31,12 +21,12 @@ public class OptionsTests
         using (var game = new TestGame().WithLevelsBeaten(6).Boot())
         {
             var r = game.R;
-            PlayLevel(game, 7);
+            game.PlayLevel(7);
             Exit(game);
             Assert.True(r.mapGO.activeSelf);
             Assert.False(r.levelsGO.activeSelf);
 
-            PlayLevel(game, 7);
+            game.PlayLevel(7);
             Matchable m = TileUtil.AllMatchables().First(t => t.AllMatchingMatchables().Count >= 2);
             game.Host.TapAt(m.transform.position.x, m.transform.position.y);
             game.Host.Wait(2.5f);

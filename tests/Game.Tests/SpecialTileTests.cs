@@ -63,6 +63,7 @@ public class SpecialTileTests
             TapCell(game, 3, 1);
             Assert.Equal(game.R.sprites.BarnacleCounter1, sprite.sprite);
             Assert.Equal(33, Left(game, game.R.goalTypes.Barnacle));
+            game.NoExceptions();
         }
     }
 
@@ -73,6 +74,7 @@ public class SpecialTileTests
         {
             TapCell(game, 0, 0);
             Assert.Equal(23, Left(game, game.R.goalTypes.Bubble));
+            game.NoExceptions();
         }
     }
 
@@ -88,6 +90,7 @@ public class SpecialTileTests
             TapCell(game, 0, 5);
             Assert.Equal(13, Left(game, game.R.goalTypes.Trap));
             Assert.Equal(Cell(game, 1, 6).y, trapped.transform.position.y, 2);
+            game.NoExceptions();
         }
     }
 
@@ -99,6 +102,7 @@ public class SpecialTileTests
             Assert.Equal(3, Object.FindObjectsOfType<Seaweed>().Length);
             TapCell(game, 0, 0);
             Assert.Equal(4, Object.FindObjectsOfType<Seaweed>().Length);
+            game.NoExceptions();
         }
     }
 
@@ -118,6 +122,7 @@ public class SpecialTileTests
             }
             Assert.False(r.winLose.LevelIsInPlay());
             Assert.True(game.Find("GlobalCanvas/Dialogs/ContinueDialog(Clone)/Panel/CountdownInset").activeSelf);
+            game.NoExceptions();
         }
     }
 
@@ -130,6 +135,7 @@ public class SpecialTileTests
             Assert.Equal(12, Left(game, game.R.goalTypes.Urchin));
             TapCell(game, 6, 6, 4f);    // it sweeps its row, with an urchin at each end
             Assert.Equal(10, Left(game, game.R.goalTypes.Urchin));
+            game.NoExceptions();
         }
     }
 
@@ -145,6 +151,7 @@ public class SpecialTileTests
             Assert.True(gift == null);
             Assert.NotNull(TileAt(game, 4, 1).GetComponent<GoalTile>());
             Assert.Equal(10, Left(game, game.R.goalTypes.Teapot));
+            game.NoExceptions();
         }
     }
 
@@ -156,6 +163,7 @@ public class SpecialTileTests
             var prisms = Object.FindObjectsOfType<Prismatic>().ToDictionary(p => p, p => p.GetComponent<Colorable>().color);
             TapCell(game, 0, 0);
             Assert.All(prisms, p => Assert.NotEqual(p.Value, p.Key.GetComponent<Colorable>().color));
+            game.NoExceptions();
         }
     }
 
@@ -171,6 +179,7 @@ public class SpecialTileTests
         {
             TapCell(game, 8, 2, 5f);
             Assert.Equal(49, Left(game, game.R.goalTypes.Pearl));
+            game.NoExceptions();
         }
     }
 
@@ -184,6 +193,7 @@ public class SpecialTileTests
             Assert.Equal(6, Left(game, game.R.goalTypes.SandDollar));
             TapCell(game, 7, 1, 4f);
             Assert.Equal(5, Left(game, game.R.goalTypes.SandDollar));
+            game.NoExceptions();
         }
     }
 
@@ -196,6 +206,7 @@ public class SpecialTileTests
             TapCell(game, 3, 3);
             Assert.Same(game.R.levelLoader.baseT.GetChild(3), leaving.parent);
             Assert.Equal(Cell(game, 3, 1).y, leaving.position.y, 2);
+            game.NoExceptions();
         }
     }
 
@@ -209,6 +220,7 @@ public class SpecialTileTests
             Assert.Equal(8, Object.FindObjectsOfType<GoalTile>().Count(g => g.name == "TileClamshell"));
             TapCell(game, 4, 5, 5f);
             Assert.Equal(11, Object.FindObjectsOfType<GoalTile>().Count(g => g.name == "TileClamshell"));
+            game.NoExceptions();
         }
     }
 }

@@ -76,6 +76,20 @@ public sealed class TestGame : IDisposable
         }
     }
 
+    // a level's start dialog, as the map's next level button opens it, its pre-level boosters toggled, then Play
+    public TestGame PlayLevel(int level, params string[] preLevelBoosters)
+    {
+        const string panel = "GlobalCanvas/Dialogs/LevelStartDialog/Panel/";
+        CloseDialogs();
+        R.levelStartDialog.SetupAndShow(level);
+        Host.Wait(1f);
+        foreach (string toggle in preLevelBoosters) Tap(panel + "PreLevelBoosters/" + toggle);
+        Tap(panel + "PlayButton");
+        Host.Wait(4f);
+        Assert.Equal(level, R.levelLoader.CurrentLevelNumber);
+        return this;
+    }
+
     public void NoExceptions()
     {
         Assert.True(Runtime.Exceptions.Count == 0, string.Join("\n", Runtime.Exceptions.Select(e => "" + e)));

@@ -50,7 +50,7 @@ public class Puffer : MonoBehaviour
 
 
     // make sound
-    r.audioHelper.PlayNextPufferActivateSound( panValue, 1f, priority );
+    r.audioHelper.PlayNextPufferActivateSound( panValue, pitchValue, priority );
 
     fishTile.DoneActivating();
   }

@@ -24,7 +24,6 @@ public class EventManagerFishPiper : EventManager {
 		Duration = TimeSpan.FromDays(3);  //Time from start level of event
 
 		TryLoadEventData();
-		if (!IsRunning() && r.saveLoad.KeyExists(fishPiperEndTimeKey)){EventWasFailed();}
 	}
 
 	void Start(){
