@@ -8,16 +8,16 @@ using System.Linq;
 using UnityEngine.Purchasing.Extension;
 
 namespace UnityEngine.Purchasing {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum ProductType { Consumable }
 
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum InitializationFailureReason { NoProductsAvailable }
 
 	public enum PurchaseFailureReason {
-		PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid,
-		UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown
+		PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable,
+		PaymentDeclined
 	}
 
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 
 	public interface IStoreListener {
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
@@ -124,7 +124,6 @@ namespace UnityEngine.Purchasing.Extension {
 
 namespace UnityEngine.Purchasing.Security {
 	public class IAPSecurityException : Exception {
-		public IAPSecurityException() {}
 		public IAPSecurityException(string message) : base(message) {}
 	}
 

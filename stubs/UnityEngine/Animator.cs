@@ -32,7 +32,6 @@ namespace UnityEngine {
 		/// <summary>Start's builder: a trigger that moves any state to the named state.</summary>
 		public RuntimeAnimatorController AddTrigger(string trigger, string state) { triggers[trigger] = state; return this; }
 		internal State Find(string name) { return states.Find(s => s.name == name); }
-		public AnimationClip[] animationClips { get { return states.ConvertAll(s => s.clip).ToArray(); } }
 	}
 
 	public struct AnimatorStateInfo {
@@ -48,7 +47,6 @@ namespace UnityEngine {
 		[NonSerialized] RuntimeAnimatorController.State current;
 		[NonSerialized] float stateTime;
 		[NonSerialized] readonly HashSet<string> setTriggers = new HashSet<string>();
-		[NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 		internal override void EngineEnable() {
 			setTriggers.Clear();
@@ -64,14 +62,9 @@ namespace UnityEngine {
 			setTriggers.Add(name);
 		}
 		public void ResetTrigger(string name) { setTriggers.Remove(name); }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && (bool)v; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
 
 		public void StopPlayback() { }
 		public void Play(string stateName) { Play(stateName, -1, 0f); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
 		public void Play(string stateName, int layer, float normalizedTime) {
 			var s = runtimeAnimatorController?.Find(stateName);
 			if (s == null) { Debug.LogWarning("Animator.GotoState: State could not be found: " + stateName); return; }

@@ -16,21 +16,12 @@ namespace UnityEngine {
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public bool TryGetComponent<T>(out T component) { return gameObject.TryGetComponent(out component); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return gameObject.GetComponentsInParent<T>(includeInactive); }
 
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			gameObject.BroadcastMessage(methodName, value, options);
-		}
 	}
 
 	public class Behaviour : Component {
@@ -52,15 +43,12 @@ namespace UnityEngine {
 		[NonSerialized] internal bool awoken, started, onEnableCalled;
 		[NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-		public static void print(object message) { Debug.Log(message); }
-
 		// ---- Invoke ----
 		public void Invoke(string methodName, float time) { Runtime.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Runtime.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Runtime.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { Runtime.CancelInvoke(this, methodName); }
 		public bool IsInvoking() { return Runtime.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Runtime.IsInvoking(this, methodName); }
 
 		// ---- coroutines ----
 		public Coroutine StartCoroutine(IEnumerator routine) {
@@ -80,10 +68,6 @@ namespace UnityEngine {
 			var co = StartCoroutine(routine);
 			if (co != null) co.methodName = methodName;
 			return co;
-		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-		public void StopCoroutine(IEnumerator routine) {
-			foreach (Coroutine co in coroutines.ToArray()) if (co.root == routine) co.Stop();
 		}
 		public void StopCoroutine(string methodName) {
 			foreach (Coroutine co in coroutines.ToArray()) if (co.methodName == methodName) co.Stop();

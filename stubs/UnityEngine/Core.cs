@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine {
 	public static class Time {
-		static float deltaTime_, unscaledDeltaTime_, sceneStart;
+		static float deltaTime_, sceneStart;
 		static bool inFixedStep;
 		public static float time { get; private set; }
 		public static float fixedTime { get; private set; }
@@ -19,16 +19,14 @@ namespace UnityEngine {
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : deltaTime_; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float unscaledDeltaTime { get { return unscaledDeltaTime_; } }
 		public static float timeSinceLevelLoad { get { return time - sceneStart; } }
 
 		internal static void Reset() {
-			time = fixedTime = unscaledTime = realtimeSinceStartup = deltaTime_ = unscaledDeltaTime_ = sceneStart = 0f;
+			time = fixedTime = unscaledTime = realtimeSinceStartup = deltaTime_ = sceneStart = 0f;
 			frameCount = 0; timeScale = 1f; inFixedStep = false;
 		}
 		internal static void BeginFrame(float dt) {
 			frameCount++;
-			unscaledDeltaTime_ = dt;
 			unscaledTime += dt;
 			realtimeSinceStartup += dt;
 			deltaTime_ = dt * timeScale;
@@ -39,16 +37,13 @@ namespace UnityEngine {
 		internal static void SceneLoaded() { sceneStart = time; }
 	}
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log, Exception }
 
 	public static class Debug {
 		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { Write(LogType.Log, message); }
-		public static void Log(object message, Object context) { Write(LogType.Log, message); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
 		public static void LogError(object message) { Write(LogType.Error, message); }
-		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
 		public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 		static void Write(LogType type, object message) {
 			string text = message == null ? "Null" : message.ToString();
@@ -64,7 +59,7 @@ namespace UnityEngine {
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		public delegate void LowMemoryCallback();
 		public static event LogCallback logMessageReceived;
-		public static event LowMemoryCallback lowMemory;
+		public static event LowMemoryCallback lowMemory { add { } remove { } }
 		/// <summary>The stand-in prints every log line unless a host turns it off.</summary>
 		public static bool logToConsole = true;
 
@@ -84,7 +79,6 @@ namespace UnityEngine {
 		}
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
-		public static void Quit() { }
 		internal static void RaiseLog(string text, LogType type) { logMessageReceived?.Invoke(text, "", type); }
 	}
 
@@ -124,7 +118,6 @@ namespace UnityEngine {
 		public static Func<string, Object> Provider;
 		public static Object Load(string path) { return Provider == null ? null : Provider(path); }
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 		public static void UnloadAsset(Object asset) { }
 	}
@@ -144,14 +137,12 @@ namespace UnityEngine {
 	public sealed class RequireComponent : Attribute {
 		public Type m_Type0, m_Type1, m_Type2;
 		public RequireComponent(Type t) { m_Type0 = t; }
-		public RequireComponent(Type t, Type t2) { m_Type0 = t; m_Type1 = t2; }
-		public RequireComponent(Type t, Type t2, Type t3) { m_Type0 = t; m_Type1 = t2; m_Type2 = t3; }
 	}
 	public sealed class DisallowMultipleComponent : Attribute { }
 	public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class PropertyAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute(float height) { } }
 	public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
 	public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
@@ -159,11 +150,7 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.SceneManagement {
-	public struct Scene { public string name; }
-
 	public static class SceneManager {
-		internal static string activeSceneName;
 		public static void LoadScene(string sceneName) { Runtime.RequestScene(sceneName); }
-		public static Scene GetActiveScene() { return new Scene { name = activeSceneName }; }
 	}
 }

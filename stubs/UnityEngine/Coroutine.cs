@@ -39,7 +39,6 @@ namespace UnityEngine {
 
 	public class AsyncOperation : YieldInstruction {
 		public virtual bool isDone { get; protected set; }
-		public virtual float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public sealed class Coroutine : YieldInstruction {
@@ -47,7 +46,6 @@ namespace UnityEngine {
 
 		readonly MonoBehaviour owner;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal readonly IEnumerator root;
 		internal string methodName;
 		internal bool done;
 		object waitingFor;
@@ -56,7 +54,6 @@ namespace UnityEngine {
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine) {
 			this.owner = owner;
-			root = routine;
 			stack.Push(routine);
 		}
 

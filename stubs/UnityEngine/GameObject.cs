@@ -20,7 +20,6 @@ namespace UnityEngine {
 		public Transform transform { get { return transform_; } }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		public GameObject(string name, params Type[] components) : this(name, true) {
 			foreach (Type t in components) AddComponent(t);
@@ -108,15 +107,9 @@ namespace UnityEngine {
 
 		public Component GetComponent(Type type) { return Live().FirstOrDefault(type.IsInstanceOfType); }
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) { return Live().FirstOrDefault(c => c.GetType().Name == type); }
-		public Component[] GetComponents(Type type) { return Live().Where(type.IsInstanceOfType).ToArray(); }
 		public T[] GetComponents<T>() { return Live().OfType<T>().ToArray(); }
-		public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
 
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) {
-			return (Component)(object)GetComponentsInChildren<Component>(includeInactive).FirstOrDefault(type.IsInstanceOfType);
-		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
 			var result = new List<T>();
 			Collect(this, includeInactive, result);
@@ -135,15 +128,8 @@ namespace UnityEngine {
 			}
 			return default;
 		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) {
-			var result = new List<T>();
-			for (Transform t = transform; t != null; t = t.parent)
-				if (includeInactive || t.gameObject.activeInHierarchy) result.AddRange(t.gameObject.GetComponents<T>());
-			return result.ToArray();
-		}
 
 		// ---- messages ----
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
@@ -158,9 +144,6 @@ namespace UnityEngine {
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			foreach (Transform t in transform.SelfAndDescendants().ToArray()) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		// ---- find ----

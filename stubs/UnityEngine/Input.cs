@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine {
-	public enum KeyCode { None = 0, Mouse0 = 323, Mouse1 = 324 }
+	public enum KeyCode { Mouse0 = 323 }
 
 	public static class Input {
 		static bool held, down, up;
@@ -28,8 +28,6 @@ namespace UnityEngine {
 				EventSystem.current?.PointerDown(target, screen);
 			});
 		}
-		/// <summary>Host: the finger moves to a screen point next frame.</summary>
-		public static void Move(Vector2 screen) { events.Enqueue(() => mousePosition = screen); }
 		/// <summary>Host: the finger lifts next frame.</summary>
 		public static void Release() {
 			events.Enqueue(() => {
@@ -44,10 +42,8 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
-		public Color backgroundColor;
 
 		static Camera main_;
 		public static Camera main {
@@ -92,7 +88,6 @@ namespace UnityEngine.EventSystems {
 		public GameObject currentSelectedGameObject { get; private set; }
 
 		internal override void EngineEnable() { current_ = this; }
-		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
 
 		// Unity's ExecuteHierarchy: every handler on the first object up the hierarchy that has one
 		static void Send<T>(GameObject go, Action<T> call) where T : class {

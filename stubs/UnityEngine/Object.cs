@@ -34,9 +34,6 @@ namespace UnityEngine {
 		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) {
 			return Clone(original, parent, instantiateInWorldSpace, null, null);
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			return Clone(original, null, false, position, rotation);
-		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) {
 			return Clone(original, parent, false, position, rotation);
 		}
@@ -44,9 +41,6 @@ namespace UnityEngine {
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
 		public static T Instantiate<T>(T original, Transform parent, bool worldSpace) where T : Object {
 			return (T)Instantiate((Object)original, parent, worldSpace);
-		}
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
-			return (T)Instantiate((Object)original, position, rotation);
 		}
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object {
 			return (T)Instantiate((Object)original, position, rotation, parent);
@@ -192,7 +186,6 @@ namespace UnityEngine {
 		// ---- Find ----
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static Object[] FindObjectsOfType(Type type) {
 			var result = new List<Object>();
 			foreach (GameObject go in Runtime.ActiveGameObjects()) {

@@ -6,15 +6,8 @@ using System;
 
 namespace UnityEngine {
 	public class Sprite : Object {
-		public Rect rect = new Rect(0f, 0f, 100f, 100f);
-		public float pixelsPerUnit = 100f;
-		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
 		/// <summary>A blank placeholder sprite with a name.</summary>
 		public static Sprite Placeholder(string name) { return new Sprite { name = name }; }
-	}
-
-	public class Material : Object {
-		public Color color = Color.white;
 	}
 
 	public class Renderer : Component, IFrameTick {
@@ -22,11 +15,6 @@ namespace UnityEngine {
 		[NonSerialized] bool visible;
 		public bool enabled { get { return enabled_; } set { enabled_ = value; } }
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
-		public Material material = new Material();
-		public bool isVisible { get { return visible; } }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(transform.lossyScale, LocalSize())); } }
-		internal virtual Vector3 LocalSize() { return Vector3.one; }
 
 		void IFrameTick.Tick(float dt) {
 			Camera cam = Camera.main;
@@ -42,15 +30,12 @@ namespace UnityEngine {
 	public class SpriteRenderer : Renderer {
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
-		internal override Vector3 LocalSize() { return sprite == null ? Vector3.zero : sprite.bounds.size; }
 	}
 
 	public class MeshRenderer : Renderer { }
 
 	public class TextMesh : Component {
 		public string text = "";
-		public Color color = Color.white;
 	}
 
 	public class ParticleSystem : Component {
@@ -60,7 +45,6 @@ namespace UnityEngine {
 		public Color startColor_ = Color.white;
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
-		public void Clear() { }
 
 		public struct MainModule {
 			readonly ParticleSystem ps;
@@ -80,7 +64,7 @@ namespace UnityEngine {
 		public static AudioClip Placeholder(string name) { return new AudioClip { name = name }; }
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode { Logarithmic, Linear }
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
@@ -97,7 +81,6 @@ namespace UnityEngine {
 			if (clip == null) return;
 			playingUntil = Time.time + clip.length / Math.Max(0.01f, Math.Abs(pitch));
 		}
-		public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f) { }
 		public void Stop() { playingUntil = -1f; }
 		public void Pause() { playingUntil = -1f; }
 	}

@@ -100,7 +100,6 @@ namespace UnityEngine {
 			pendingScene = null;
 			foreach (GameObject go in roots.ToArray()) if (!go.keepOnLoad) DestroyNow(go);
 			Time.SceneLoaded();
-			SceneManagement.SceneManager.activeSceneName = name;
 			if (SceneBuilder == null) throw new InvalidOperationException("no scene builder set");
 			// as Unity loads a scene: its objects wake once the whole scene is built
 			building = true;

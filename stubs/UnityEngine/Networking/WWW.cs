@@ -5,7 +5,7 @@ using System;
 using System.IO;
 
 namespace UnityEngine {
-	public enum AudioType { UNKNOWN = 0, WAV = 20 }
+	public enum AudioType { WAV = 20 }
 
 	public class WWW {
 		readonly string path;

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Physics2D (the Unity engine is not rebuilt): the 2D colliders. Collider2D
-// (isTrigger, offset, attachedRigidbody, bounds, OverlapPoint) and BoxCollider2D, CircleCollider2D,
+// (isTrigger, offset, attachedRigidbody) and BoxCollider2D, CircleCollider2D,
 // EdgeCollider2D, PolygonCollider2D with Unity's default sizes; each builds its world shape from its
 // transform (position, z-rotation, lossyScale) and offset. Every collider made is listed for Physics2D.
 using System;
@@ -28,16 +28,6 @@ namespace UnityEngine {
 				return null;
 			}
 		}
-
-		public Bounds bounds {
-			get {
-				Shape2D s = WorldShape();
-				return new Bounds(new Vector3((s.minX + s.maxX) * 0.5f, (s.minY + s.maxY) * 0.5f, transform.position.z),
-					new Vector3(s.maxX - s.minX, s.maxY - s.minY, 0f));
-			}
-		}
-
-		public bool OverlapPoint(Vector2 point) { return WorldShape().Contains(point); }
 
 		internal bool Live { get { return !destroyed && gameObject_ != null && enabled_ && gameObject_.activeInHierarchy; } }
 		internal virtual float Skin { get { return ContactOffset; } }
@@ -88,13 +78,6 @@ namespace UnityEngine {
 	public class EdgeCollider2D : Collider2D {
 		Vector2[] points_ = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
 
-		public Vector2[] points {
-			get { return (Vector2[])points_.Clone(); }
-			set { points_ = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
-		}
-		public int pointCount { get { return points_.Length; } }
-		public int edgeCount { get { return Math.Max(0, points_.Length - 1); } }
-
 		internal override float LocalRadius { get { return Reach(offset, points_); } }
 		internal override void Build(Shape2D s, WorldFrame f) {
 			s.Begin(ShapeKind.Chain, points_.Length);
@@ -104,12 +87,6 @@ namespace UnityEngine {
 
 	public class PolygonCollider2D : Collider2D {
 		Vector2[] points_ = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
-
-		public Vector2[] points {
-			get { return (Vector2[])points_.Clone(); }
-			set { points_ = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
-		}
-		public int pathCount { get { return 1; } }
 
 		internal override float LocalRadius { get { return Reach(offset, points_); } }
 		internal override void Build(Shape2D s, WorldFrame f) {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Physics2D (the Unity engine is not rebuilt): gravity, the queries
-// (OverlapPoint(All/NonAlloc), OverlapBoxAll, Raycast(All)) with layer masks over the active and
+// (OverlapPointAll/NonAlloc, OverlapBoxAll, RaycastAll) with layer masks over the active and
 // enabled colliders of the scene, and Step, which the frame loop calls once per fixed step: it
 // integrates the bodies, then finds the pairs of colliders that started to touch (one of them on a
 // moving body, as Unity requires) and sends OnTriggerEnter2D(Collider2D) or
@@ -12,7 +12,6 @@ namespace UnityEngine {
 	public static class Physics2D {
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = ~0;
 
 		public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
 		public static bool queriesHitTriggers { get; set; } = true;
@@ -39,11 +38,6 @@ namespace UnityEngine {
 
 		// Unity sorts the overlap results by increasing z
 		static Collider2D[] ByDepth(IEnumerable<Collider2D> found) { return found.OrderBy(c => c.depth).ToArray(); }
-
-		public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers,
-			float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity) {
-			return OverlapPointAll(point, layerMask, minDepth, maxDepth).FirstOrDefault();
-		}
 
 		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers,
 			float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity) {
@@ -73,12 +67,6 @@ namespace UnityEngine {
 				Shape2D s = c.shape;
 				return s.minX <= box.maxX && s.maxX >= box.minX && s.minY <= box.maxY && s.maxY >= box.minY && Shape2D.Distance(box, s) <= 1e-6f;
 			}));
-		}
-
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers,
-			float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity) {
-			RaycastHit2D[] hits = RaycastAll(origin, direction, distance, layerMask, minDepth, maxDepth);
-			return hits.Length > 0 ? hits[0] : default(RaycastHit2D);
 		}
 
 		// the hits sorted by distance
@@ -208,14 +196,10 @@ namespace UnityEngine {
 		public Vector2 normal { get; set; }
 		public float distance { get; set; }
 		public float fraction { get; set; }
-		public Transform transform { get { return collider_ ? collider_.transform : null; } }
-		public Rigidbody2D rigidbody { get { return collider_ ? collider_.attachedRigidbody : null; } }
-
-		public static implicit operator bool(RaycastHit2D hit) { return hit.collider_ != null; }
 	}
 
-	// what OnCollisionEnter2D receives: the other side's collider, body and object (the body's object
-	// when it has one, as Unity's), and its velocity relative to the receiver's
+	// what OnCollisionEnter2D receives: the other side's collider and body, and its velocity relative
+	// to the receiver's
 	public class Collision2D {
 		internal Collision2D(Collider2D self, Collider2D other) {
 			otherCollider = self;
@@ -231,9 +215,6 @@ namespace UnityEngine {
 		public Collider2D otherCollider { get; }
 		public Rigidbody2D rigidbody { get; }
 		public Rigidbody2D otherRigidbody { get; }
-		public GameObject gameObject { get { return rigidbody ? rigidbody.gameObject : collider ? collider.gameObject : null; } }
-		public Transform transform { get { return gameObject ? gameObject.transform : null; } }
 		public Vector2 relativeVelocity { get; }
-		public bool enabled { get { return true; } }
 	}
 }

@@ -21,14 +21,12 @@ namespace UnityEngine {
 		const float LinearSleepTolerance = 0.01f, AngularSleepTolerance = 2f, TimeToSleep = 0.5f;
 
 		float mass_ = 1f, drag_, angularDrag_ = 0.05f, gravityScale_ = 1f, inertia_;
-		bool inertiaSet, simulated_ = true;
+		bool inertiaSet;
 		RigidbodyType2D bodyType_;
 		RigidbodyConstraints2D constraints_;
 		[NonSerialized] Vector2 velocity_, force;
 		[NonSerialized] float angularVelocity_, torque, sleepTime;
-		[NonSerialized] bool asleep, tracked, moveTo, turnTo;
-		[NonSerialized] Vector2 movePosition;
-		[NonSerialized] float moveRotation;
+		[NonSerialized] bool asleep, tracked;
 		[NonSerialized] Vector3 lastPosition;
 		[NonSerialized] Quaternion lastRotation;
 
@@ -79,16 +77,7 @@ namespace UnityEngine {
 				WakeUp();
 			}
 		}
-		public bool isKinematic {
-			get { return bodyType_ == RigidbodyType2D.Kinematic; }
-			set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-		}
 		public RigidbodyConstraints2D constraints { get { return constraints_; } set { constraints_ = value; WakeUp(); } }
-		public bool freezeRotation {
-			get { return (constraints_ & RigidbodyConstraints2D.FreezeRotation) != 0; }
-			set { constraints = value ? constraints_ | RigidbodyConstraints2D.FreezeRotation : constraints_ & ~RigidbodyConstraints2D.FreezeRotation; }
-		}
-		public bool simulated { get { return simulated_; } set { simulated_ = value; WakeUp(); } }
 
 		// ---- forces ----
 		public void AddForce(Vector2 f, ForceMode2D mode = ForceMode2D.Force) {
@@ -107,17 +96,14 @@ namespace UnityEngine {
 			else torque += t;
 			WakeUp();
 		}
-		public void MovePosition(Vector2 p) { if (bodyType_ == RigidbodyType2D.Static) return; movePosition = p; moveTo = true; WakeUp(); }
-		public void MoveRotation(float angle) { if (bodyType_ == RigidbodyType2D.Static) return; moveRotation = angle; turnTo = true; WakeUp(); }
 
 		// ---- sleep ----
 		public bool IsAwake() { return bodyType_ != RigidbodyType2D.Static && !asleep; }
-		public bool IsSleeping() { return !IsAwake(); }
 		public void WakeUp() { asleep = false; sleepTime = 0f; }
 		public void Sleep() { asleep = true; velocity_ = Vector2.zero; angularVelocity_ = 0f; }
 
 		// ---- step ----
-		internal bool Simulating { get { return !destroyed && gameObject_ != null && simulated_ && gameObject_.activeInHierarchy; } }
+		internal bool Simulating { get { return !destroyed && gameObject_ != null && gameObject_.activeInHierarchy; } }
 		internal bool Moves { get { return bodyType_ != RigidbodyType2D.Static && Simulating; } }
 
 		internal void Integrate(float dt) {
@@ -137,15 +123,11 @@ namespace UnityEngine {
 				if ((constraints_ & RigidbodyConstraints2D.FreezePositionY) != 0) velocity_.y = 0f;
 				if ((constraints_ & RigidbodyConstraints2D.FreezeRotation) != 0) angularVelocity_ = 0f;
 
-				Vector2 p = moveTo ? movePosition : new Vector2(pos.x, pos.y) + velocity_ * dt;
+				Vector2 p = new Vector2(pos.x, pos.y) + velocity_ * dt;
 				if (p.x != pos.x || p.y != pos.y) t.position = new Vector3(p.x, p.y, pos.z);
-				if (turnTo) {
-					Vector3 e = rot.eulerAngles;
-					t.rotation = Quaternion.Euler(e.x, e.y, moveRotation);
-				}
-				else if (angularVelocity_ != 0f) t.rotation = Quaternion.AngleAxis(angularVelocity_ * dt, Vector3.forward) * rot;
+				if (angularVelocity_ != 0f) t.rotation = Quaternion.AngleAxis(angularVelocity_ * dt, Vector3.forward) * rot;
 
-				if (velocity_.sqrMagnitude > LinearSleepTolerance * LinearSleepTolerance || Math.Abs(angularVelocity_) > AngularSleepTolerance || moveTo || turnTo)
+				if (velocity_.sqrMagnitude > LinearSleepTolerance * LinearSleepTolerance || Math.Abs(angularVelocity_) > AngularSleepTolerance)
 					sleepTime = 0f;
 				else sleepTime += dt;
 				if (sleepTime >= TimeToSleep) Sleep();
@@ -159,7 +141,6 @@ namespace UnityEngine {
 		internal void ClearForces() {
 			force = Vector2.zero;
 			torque = 0f;
-			moveTo = turnTo = false;
 		}
 	}
 }

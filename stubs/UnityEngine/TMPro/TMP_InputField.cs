@@ -1,6 +1,5 @@
-// Stand-in for the TextMeshPro plugin: the input field. Plain: setting text raises onValueChanged when
-// the text changes, as in TextMeshPro; a host that types into the field sets text and then invokes
-// onEndEdit with it, as the field does when editing ends.
+// Stand-in for the TextMeshPro plugin: the input field. Plain: a host that types into the field sets
+// text and then invokes onEndEdit with it, as the field does when editing ends.
 using System;
 using UnityEngine;
 using UnityEngine.Events;
@@ -16,7 +15,6 @@ namespace TMPro {
 		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
 		public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
-		public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 		public string text { get { return m_Text; } set { SetText(value, true); } }
 
 		void SetText(string value, bool sendCallback) {

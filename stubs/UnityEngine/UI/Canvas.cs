@@ -10,7 +10,6 @@ namespace UnityEngine {
 	public sealed class CanvasGroup : Behaviour {
 		public float alpha = 1f;
 		public bool interactable = true;
-		public bool blocksRaycasts = true;
 		public bool ignoreParentGroups;
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI; the Unity engine is not rebuilt): the selectables. A click
 // that EventSystems delivers to an active, enabled and interactable Button invokes its onClick; on a
-// Toggle it flips isOn. Setting Toggle.isOn or Slider.value from code raises onValueChanged when the
+// Toggle it flips isOn. Setting Toggle.isOn from code raises onValueChanged when the
 // value changes, as in Unity. Interactable follows the CanvasGroups above, as in Unity.
 using System;
 using UnityEngine.Events;
@@ -71,7 +71,6 @@ namespace UnityEngine.UI {
 		public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue == value) return; m_MaxValue = value; Set(m_Value, true); } }
 		public bool wholeNumbers { get { return m_WholeNumbers; } set { if (m_WholeNumbers == value) return; m_WholeNumbers = value; Set(m_Value, true); } }
 		public virtual float value { get { return wholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value, true); } }
-		public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
 		float ClampValue(float input) {
 			float v = Mathf.Clamp(input, minValue, maxValue);
