@@ -86,8 +86,7 @@ namespace UnityEngine {
 			AttachComponent(c);
 			added.Add(c);
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (needed != null && GetComponent(needed) == null) Attach(needed, added);
+				if (GetComponent(req.m_Type0) == null) Attach(req.m_Type0, added);
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

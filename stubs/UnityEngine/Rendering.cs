@@ -32,8 +32,6 @@ namespace UnityEngine {
 		public Color color = Color.white;
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class TextMesh : Component {
 		public string text = "";
 	}

@@ -112,7 +112,7 @@ public class EconomyTests
     [Fact]
     public void InAHolidayTheSaleButtonShowsTheSaleDialogAndItsPurchaseGrantsNothing()
     {
-        var holiday = new HolidayType("Test Day", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1), Color.red);
+        var holiday = new HolidayType("Test Day", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1), Color.white);
         Holidays.AllHolidays.Add(holiday);
         try
         {

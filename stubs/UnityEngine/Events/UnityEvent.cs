@@ -7,9 +7,6 @@ using System.Collections.Generic;
 namespace UnityEngine.Events {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-	public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-	public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
 	public abstract class UnityEventBase {
 		public abstract void RemoveAllListeners();
@@ -28,29 +25,5 @@ namespace UnityEngine.Events {
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
 		public override void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke(T0 arg0) { foreach (UnityAction<T0> l in listeners.ToArray()) l(arg0); }
-	}
-
-	public class UnityEvent<T0, T1> : UnityEventBase {
-		List<UnityAction<T0, T1>> listeners = new List<UnityAction<T0, T1>>();
-		public void AddListener(UnityAction<T0, T1> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0, T1> call) { listeners.RemoveAll(l => l.Equals(call)); }
-		public override void RemoveAllListeners() { listeners.Clear(); }
-		public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> l in listeners.ToArray()) l(arg0, arg1); }
-	}
-
-	public class UnityEvent<T0, T1, T2> : UnityEventBase {
-		List<UnityAction<T0, T1, T2>> listeners = new List<UnityAction<T0, T1, T2>>();
-		public void AddListener(UnityAction<T0, T1, T2> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0, T1, T2> call) { listeners.RemoveAll(l => l.Equals(call)); }
-		public override void RemoveAllListeners() { listeners.Clear(); }
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2) { foreach (UnityAction<T0, T1, T2> l in listeners.ToArray()) l(arg0, arg1, arg2); }
-	}
-
-	public class UnityEvent<T0, T1, T2, T3> : UnityEventBase {
-		List<UnityAction<T0, T1, T2, T3>> listeners = new List<UnityAction<T0, T1, T2, T3>>();
-		public void AddListener(UnityAction<T0, T1, T2, T3> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0, T1, T2, T3> call) { listeners.RemoveAll(l => l.Equals(call)); }
-		public override void RemoveAllListeners() { listeners.Clear(); }
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3) { foreach (UnityAction<T0, T1, T2, T3> l in listeners.ToArray()) l(arg0, arg1, arg2, arg3); }
 	}
 }

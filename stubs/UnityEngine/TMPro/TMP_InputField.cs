@@ -8,20 +8,11 @@ using UnityEngine.UI;
 namespace TMPro {
 	public class TMP_InputField : Selectable {
 		[Serializable] public class SubmitEvent : UnityEvent<string> { }
-		[Serializable] public class OnChangeEvent : UnityEvent<string> { }
 
 		[SerializeField] protected string m_Text = "";
 		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
-		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
 		public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
-		public string text { get { return m_Text; } set { SetText(value, true); } }
-
-		void SetText(string value, bool sendCallback) {
-			value = value ?? "";
-			if (m_Text == value) return;
-			m_Text = value;
-			if (sendCallback) m_OnValueChanged.Invoke(m_Text);
-		}
+		public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 	}
 }

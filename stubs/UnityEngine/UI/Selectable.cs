@@ -59,28 +59,22 @@ namespace UnityEngine.UI {
 
 	[RequireComponent(typeof(RectTransform))]
 	public class Slider : Selectable {
-		[Serializable] public class SliderEvent : UnityEvent<float> { }
-
 		[SerializeField] float m_MinValue = 0f;
 		[SerializeField] float m_MaxValue = 1f;
 		[SerializeField] bool m_WholeNumbers;
 		[SerializeField] protected float m_Value;
-		[SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-		public float minValue { get { return m_MinValue; } set { if (m_MinValue == value) return; m_MinValue = value; Set(m_Value, true); } }
-		public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue == value) return; m_MaxValue = value; Set(m_Value, true); } }
-		public bool wholeNumbers { get { return m_WholeNumbers; } set { if (m_WholeNumbers == value) return; m_WholeNumbers = value; Set(m_Value, true); } }
-		public virtual float value { get { return wholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value, true); } }
+		public float minValue { get { return m_MinValue; } set { if (m_MinValue == value) return; m_MinValue = value; Set(m_Value); } }
+		public float maxValue { get { return m_MaxValue; } set { if (m_MaxValue == value) return; m_MaxValue = value; Set(m_Value); } }
+		public bool wholeNumbers { get { return m_WholeNumbers; } set { if (m_WholeNumbers == value) return; m_WholeNumbers = value; Set(m_Value); } }
+		public virtual float value { get { return wholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value); } }
 
 		float ClampValue(float input) {
 			float v = Mathf.Clamp(input, minValue, maxValue);
 			return wholeNumbers ? Mathf.Round(v) : v;
 		}
-		protected virtual void Set(float input, bool sendCallback) {
-			float newValue = ClampValue(input);
-			if (m_Value == newValue) return;
-			m_Value = newValue;
-			if (sendCallback) m_OnValueChanged.Invoke(newValue);
+		protected virtual void Set(float input) {
+			m_Value = ClampValue(input);
 		}
 	}
 }
