@@ -2,11 +2,15 @@
 // GS, GSData, the requests the game sends, their responses and NewHighScoreMessage. Each request
 // answers through its callback (as the SDK does: in a later frame, on the main thread) with a response computed
 // from what was sent and the clock by GameSparksServer below: device authentication registers the
-// player with the display name sent, the events "GetServerTime", "GetGroupAndTime" and "UpdateScore"
-// run the weekly tourney, and a leaderboard holds the scores submitted. The server keeps its state in
-// memory for the process; the player's auth token is kept in PlayerPrefs as the real SDK does.
+// device's player (the same user for the same device) with the display name sent, the events "GetServerTime",
+// "GetGroupAndTime" and "UpdateScore" run the weekly tourney, and a leaderboard holds the scores submitted.
+// The server keeps its state (users by device and auth token, display names, groups by time key, leaderboard
+// entries) in the JSON file gamesparks.json in the save folder (Application.persistentDataPath, beside
+// PlayerPrefs), read and written at each request, so it lasts from one run of the player to the next. The
+// device's id and the player's auth token are kept in PlayerPrefs, as the device and the real SDK keep them.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
 using GameSparks.Api.Messages;
@@ -16,6 +20,7 @@ using UnityEngine;
 namespace GameSparks.Core {
 	public static class GS {
 		const string authTokenKey = "gamesparks.authtoken";
+		const string deviceIdKey = "gamesparks.deviceid";
 		static bool connected = true;
 
 		public static Action<bool> GameSparksAvailable;
@@ -33,6 +38,14 @@ namespace GameSparks.Core {
 		internal static string AuthToken {
 			get { return PlayerPrefs.GetString(authTokenKey); }
 			set { PlayerPrefs.SetString(authTokenKey, value); PlayerPrefs.Save(); }
+		}
+
+		// the device's id, which the real SDK takes from the device (the game sends none): made once for the save folder
+		internal static string DeviceId {
+			get {
+				if (!PlayerPrefs.HasKey(deviceIdKey)) PlayerPrefs.SetString(deviceIdKey, Guid.NewGuid().ToString("N"));
+				return PlayerPrefs.GetString(deviceIdKey);
+			}
 		}
 
 		// raises a static SDK event; subscribers destroyed with their scene are left out
@@ -77,7 +90,7 @@ namespace GameSparks.Core {
 		public override string ToString() { return JsonSerializer.Serialize(data); }
 	}
 
-	// Not part of the SDK: the game's server (its cloud code and leaderboards), in memory for the process.
+	// Not part of the SDK: the game's server (its cloud code and leaderboards), its state in gamesparks.json in the save folder.
 	public static class GameSparksServer {
 		/// <summary>Tests only: shifts the server's clock (e.g. a week on, so the running tourney ends).</summary>
 		public static TimeSpan ClockOffset;
@@ -88,36 +101,53 @@ namespace GameSparks.Core {
 
 		class Entry { public string userId; public long score, highestLevel, when; }
 
-		static readonly Dictionary<string, string> users = new Dictionary<string, string>();          // auth token -> user id
-		static readonly Dictionary<string, string> displayNames = new Dictionary<string, string>();   // user id -> display name
-		static readonly Dictionary<long, List<string>> groups = new Dictionary<long, List<string>>(); // time key -> players by joining order
-		static readonly Dictionary<string, List<Entry>> leaderboards = new Dictionary<string, List<Entry>>();
-		static long sequence;
+		class State {
+			public Dictionary<string, string> devices = new Dictionary<string, string>();        // device id -> user id
+			public Dictionary<string, string> users = new Dictionary<string, string>();          // auth token -> user id
+			public Dictionary<string, string> displayNames = new Dictionary<string, string>();   // user id -> display name
+			public Dictionary<long, List<string>> groups = new Dictionary<long, List<string>>(); // time key -> players by joining order
+			public Dictionary<string, List<Entry>> leaderboards = new Dictionary<string, List<Entry>>();
+			public long sequence;
+		}
 
-		internal static string UserOf(string authToken) {
-			return !string.IsNullOrEmpty(authToken) && users.TryGetValue(authToken, out string userId) ? userId : null;
+		static readonly JsonSerializerOptions json = new JsonSerializerOptions { IncludeFields = true, WriteIndented = true };
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "gamesparks.json"); } }
+
+		static State Load() { return File.Exists(FilePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(FilePath), json) : new State(); }
+		static void Save(State state) { File.WriteAllText(FilePath, JsonSerializer.Serialize(state, json)); }
+
+		internal static string UserOf(string authToken) { return UserOf(Load(), authToken); }
+
+		static string UserOf(State state, string authToken) {
+			return !string.IsNullOrEmpty(authToken) && state.users.TryGetValue(authToken, out string userId) ? userId : null;
 		}
 
 		static string NewId() { return Guid.NewGuid().ToString("N").Substring(0, 24); }
 		static GSData Error(string key, string value) { return new GSData(new Dictionary<string, object> { { key, value } }); }
 		static GSData NotAuthorized() { return Error("authentication", "NOTAUTHORIZED"); }
 
-		internal static AuthenticationResponse DeviceAuthentication(string displayName) {
-			string userId = NewId(), authToken = NewId();
-			users[authToken] = userId;
-			displayNames[userId] = displayName;
+		internal static AuthenticationResponse DeviceAuthentication(string deviceId, string displayName) {
+			State state = Load();
+			if (!state.devices.TryGetValue(deviceId, out string userId)) state.devices[deviceId] = userId = NewId();
+			string authToken = NewId();
+			state.users[authToken] = userId;
+			state.displayNames[userId] = displayName;
+			Save(state);
 			return new AuthenticationResponse(null, userId, displayName, authToken);
 		}
 
 		internal static ChangeUserDetailsResponse ChangeUserDetails(string authToken, string displayName) {
-			string userId = UserOf(authToken);
+			State state = Load();
+			string userId = UserOf(state, authToken);
 			if (userId == null) return new ChangeUserDetailsResponse(NotAuthorized());
-			if (displayName != null) displayNames[userId] = displayName;
+			if (displayName != null) state.displayNames[userId] = displayName;
+			Save(state);
 			return new ChangeUserDetailsResponse(null);
 		}
 
 		internal static LogEventResponse LogEvent(string authToken, string eventKey, IDictionary<string, object> attributes) {
-			string userId = UserOf(authToken);
+			State state = Load();
+			string userId = UserOf(state, authToken);
 			if (userId == null) return new LogEventResponse(NotAuthorized(), null);
 
 			long now = DateTimeOffset.UtcNow.Add(ClockOffset).ToUnixTimeSeconds();
@@ -129,7 +159,7 @@ namespace GameSparks.Core {
 					scriptData["Secs"] = timeKey + tourneySeconds - now;
 					break;
 				case "GetGroupAndTime":
-					if (!groups.TryGetValue(timeKey, out List<string> players)) groups[timeKey] = players = new List<string>();
+					if (!state.groups.TryGetValue(timeKey, out List<string> players)) state.groups[timeKey] = players = new List<string>();
 					if (!players.Contains(userId)) players.Add(userId);
 					scriptData["GroupID"] = 1 + players.IndexOf(userId) / groupSize;
 					scriptData["TimeKey"] = timeKey;
@@ -139,28 +169,30 @@ namespace GameSparks.Core {
 						return new LogEventResponse(Error("Score", "REQUIRED"), null);
 					}
 					string shortCode = "TourneyLeaderboard.Partition." + partition;
-					if (!leaderboards.TryGetValue(shortCode, out List<Entry> entries)) leaderboards[shortCode] = entries = new List<Entry>();
+					if (!state.leaderboards.TryGetValue(shortCode, out List<Entry> entries)) state.leaderboards[shortCode] = entries = new List<Entry>();
 					Entry entry = entries.FirstOrDefault(e => e.userId == userId);
-					if (entry == null) entries.Add(entry = new Entry { userId = userId, when = ++sequence });
+					if (entry == null) entries.Add(entry = new Entry { userId = userId, when = ++state.sequence });
 					long added = Convert.ToInt64(score);
 					entry.score += added;
 					if (attributes.TryGetValue("HighestLevel", out object level)) entry.highestLevel = Convert.ToInt64(level);
 					if (added > 0) {
-						entry.when = ++sequence;
+						entry.when = ++state.sequence;
 						GS.Raise(NewHighScoreMessage.Listener, new NewHighScoreMessage());
 					}
 					break;
 				default:
 					return new LogEventResponse(Error("eventKey", "INVALID"), null);
 			}
+			Save(state);
 			return new LogEventResponse(null, new GSData(scriptData));
 		}
 
 		internal static LeaderboardDataResponse LeaderboardData(string authToken, string shortCode, long entryCount) {
-			if (UserOf(authToken) == null) return new LeaderboardDataResponse(NotAuthorized(), null);
-			if (!leaderboards.TryGetValue(shortCode, out List<Entry> entries)) entries = new List<Entry>();
+			State state = Load();
+			if (UserOf(state, authToken) == null) return new LeaderboardDataResponse(NotAuthorized(), null);
+			if (!state.leaderboards.TryGetValue(shortCode, out List<Entry> entries)) entries = new List<Entry>();
 			var data = entries.OrderByDescending(e => e.score).ThenBy(e => e.when).Take((int)entryCount)
-				.Select((e, i) => new LeaderboardDataResponse._LeaderboardData(i + 1, displayNames[e.userId], e.userId,
+				.Select((e, i) => new LeaderboardDataResponse._LeaderboardData(i + 1, state.displayNames[e.userId], e.userId,
 					new Dictionary<string, object> { { "Score", e.score }, { "HighestLevel", e.highestLevel } }))
 				.ToList();
 			return new LeaderboardDataResponse(null, data);
@@ -177,7 +209,7 @@ namespace GameSparks.Api.Requests {
 		public DeviceAuthenticationRequest SetDisplayName(string displayName) { this.displayName = displayName; return this; }
 
 		public void Send(Action<AuthenticationResponse> callback) {
-			AuthenticationResponse response = GameSparksServer.DeviceAuthentication(displayName);
+			AuthenticationResponse response = GameSparksServer.DeviceAuthentication(GS.DeviceId, displayName);
 			GSDispatcher.Deliver(() => {
 				if (!response.HasErrors) GS.AuthToken = response.authToken;
 				callback?.Invoke(response);

@@ -188,10 +188,16 @@ public class EventTests : IDisposable
             DismissOthers(game);
             int timeKey = PlayerPrefs.GetInt("starfishTourneyTimeStampKey");
             int coins = game.R.currencyManager.HardCurrencyCount;
+            string name = game.R.gameSparksHub.PlayerName;
+            // a new start of the game a week on: the server's state is only what its file carried over
             ServerClock(3, TimeSpan.FromDays(2));
             game.Restart(4);
             DismissOthers(game);
-            game.Tap(Dialogs + "StarfishTourneyDialog(Clone)/Panel/ClaimButton");
+            string panel = Dialogs + "StarfishTourneyDialog(Clone)/Panel/";
+            Assert.Equal("Tourney Complete.", game.Text(panel + "StatusText"));
+            Assert.Equal("1", game.Text(panel + "PlayerTourneyLeaderboardRow/RankText"));
+            Assert.Equal(name, game.Text(panel + "PlayerTourneyLeaderboardRow/NameText"));
+            game.Tap(panel + "ClaimButton");
             game.Host.Wait(8);
             Assert.Equal(coins + 250, game.R.currencyManager.HardCurrencyCount);
             Assert.Equal(timeKey + 7 * 24 * 3600, PlayerPrefs.GetInt("starfishTourneyTimeStampKey"));
