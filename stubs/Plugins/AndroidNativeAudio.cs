@@ -1,4 +1,4 @@
-// Stand-in for the Android Native Audio plugin (AndroidNativeAudio): plain no-ops, no sound is played;
+// Stand-in for the Android Native Audio plugin (AndroidNativeAudio): no sound is played;
 // load and play hand out file and stream ids counting from 1 in each pool, as Android's SoundPool does.
 public static class AndroidNativeAudio {
 	static int lastFileID, lastStreamID;

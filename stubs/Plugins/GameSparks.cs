@@ -133,7 +133,7 @@ namespace GameSparks.Core {
 			state.users[authToken] = userId;
 			state.displayNames[userId] = displayName;
 			Save(state);
-			return new AuthenticationResponse(null, userId, displayName, authToken);
+			return new AuthenticationResponse(null, userId, authToken);
 		}
 
 		internal static ChangeUserDetailsResponse ChangeUserDetails(string authToken, string displayName) {
@@ -270,14 +270,12 @@ namespace GameSparks.Api.Responses {
 	public class AuthenticationResponse : GSTypedResponse {
 		internal readonly string authToken;
 
-		internal AuthenticationResponse(GSData errors, string userId, string displayName, string authToken) : base(errors, null) {
+		internal AuthenticationResponse(GSData errors, string userId, string authToken) : base(errors, null) {
 			UserId = userId;
-			DisplayName = displayName;
 			this.authToken = authToken;
 		}
 
 		public string UserId { get; private set; }
-		public string DisplayName { get; private set; }
 	}
 
 	public class ChangeUserDetailsResponse : GSTypedResponse {

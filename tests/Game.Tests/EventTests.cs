@@ -13,7 +13,7 @@ public class EventTests : IDisposable
     const string PiperButton = "GlobalCanvas/MapUIGroup/HudButtonsRight/FishPiperHudButton";
     const string TourneyButton = "GlobalCanvas/MapUIGroup/HudButtonsLeft/StarfishTourneyHudButton";
 
-    // the server's clock in a week of its own (no other test's leaderboard), the given time into that week
+    // the server's clock weeks ahead of this one, the given time into that week
     static void ServerClock(int weeksAhead, TimeSpan intoWeek)
     {
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), week = 7 * 24 * 3600;
@@ -33,13 +33,13 @@ public class EventTests : IDisposable
         return game;
     }
 
-    // the start dialog of a level, as the map's button opens it, then Play
-    static void PlayLevel(TestGame game, int level)
+    // a save past level 30 started with the server's clock at that time of a week, the other jobs' dialogs hidden
+    static TestGame BootPast30(int weeksAhead, TimeSpan intoWeek)
     {
-        game.R.levelStartDialog.SetupAndShow(level);
-        game.Host.Wait(1);
-        game.Tap(Dialogs + "LevelStartDialog/Panel/PlayButton");
-        game.Host.Wait(4);
+        ServerClock(weeksAhead, intoWeek);
+        TestGame game = new TestGame().WithLevelsBeaten(30).Boot(4);
+        DismissOthers(game);
+        return game;
     }
 
     // wins the level in play as its tiles do: three stars of score, then each goal collected
@@ -71,16 +71,14 @@ public class EventTests : IDisposable
     [Fact]
     public void FishPiperStartsAndANewLevelRaisesItsPipe()
     {
-        ServerClock(0, TimeSpan.FromDays(7) - TimeSpan.FromMinutes(30));
-        using (var game = new TestGame().WithLevelsBeaten(30).Boot())
+        using (var game = BootPast30(0, TimeSpan.FromDays(7) - TimeSpan.FromMinutes(30)))
         {
-            DismissOthers(game);
             game.Tap(PiperButton);
             game.Host.Wait(1);
             Assert.Equal(0f, game.Find(Dialogs + "FishPiperInfoDialog(Clone)/Panel/ProgressSlider").GetComponent<Slider>().value);
             game.Tap(Dialogs + "FishPiperInfoDialog(Clone)/Panel/OkayButton");
 
-            PlayLevel(game, 31);
+            game.PlayLevel(31);
             WinLevel(game);
 
             Assert.Equal(1, game.R.fishPiperMG.fishPiperPipeLevel);
@@ -99,7 +97,7 @@ public class EventTests : IDisposable
             game.Tap(Dialogs + "FishPiperInfoDialog(Clone)/Panel/OkayButton");
             DismissOthers(game);
             UnityEngine.Random.InitState(1);
-            PlayLevel(game, 31);
+            game.PlayLevel(31);
             var fish = TileUtil.AllFishTiles();
             Assert.Equal(2, fish.Count(f => f.swordfish));
             Assert.Equal(2, fish.Count(f => f.puffer));
@@ -133,10 +131,8 @@ public class EventTests : IDisposable
     [Fact]
     public void TourneyNamesThePlayerPostsItsStarsAndListsIt()
     {
-        ServerClock(1, TimeSpan.FromDays(2));
-        using (var game = new TestGame().WithLevelsBeaten(30).Boot(4))
+        using (var game = BootPast30(1, TimeSpan.FromDays(2)))
         {
-            DismissOthers(game);
             string name = Dialogs + "StarfishTourneyNameDialog(Clone)/Panel/";
             game.Tap(name + "SubmitButton");
             Assert.Equal("Please enter a longer name.", game.Text(name + "InstructionsText"));
@@ -147,7 +143,7 @@ public class EventTests : IDisposable
             game.Tap(Dialogs + "StarfishTourneyInfoDialog(Clone)/Panel/OkayButton");
             game.Host.Wait(1);
 
-            PlayLevel(game, 31);
+            game.PlayLevel(31);
             WinLevel(game);
             DismissOthers(game);
             game.Tap(TourneyButton);
@@ -163,10 +159,8 @@ public class EventTests : IDisposable
     [Fact]
     public void TourneyEndGrantsThePrizeOfTheRankAndStartsTheNext()
     {
-        ServerClock(2, TimeSpan.FromDays(2));
-        using (var game = new TestGame().WithLevelsBeaten(30).Boot(4))
+        using (var game = BootPast30(2, TimeSpan.FromDays(2)))
         {
-            DismissOthers(game);
             int timeKey = PlayerPrefs.GetInt("starfishTourneyTimeStampKey");
             int coins = game.R.currencyManager.HardCurrencyCount;
             string name = game.R.gameSparksHub.PlayerName;
