@@ -114,7 +114,7 @@ public static class GameScene
 
     static Transform GlobalCanvas()
     {
-        GameObject canvas = Build.Ui("GlobalCanvas", null, typeof(Canvas));
+        GameObject canvas = Build.Ui("GlobalCanvas", null, typeof(Canvas), typeof(OrientationChangeCallback));
         Transform canvasT = canvas.transform;
         r.globalCanvasT = canvasT;
         r.GlobalCanvasRT = canvas.GetComponent<RectTransform>();

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player (the host program; not rebuilt): boots the game's start, runs frames
-// of 1/30 s and carries out the player's commands (wait, tap, tapat, type, screen, quit). The tests
-// drive the game through the same class.
+// of 1/30 s and carries out the player's commands (wait, tap, tapat, type, screen, rotate, lowmemory,
+// quit). The tests drive the game through the same class.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -152,6 +152,12 @@ public class Host {
 			}
 			case "screen":
 				output.Write(Screen());
+				break;
+			case "rotate":
+				UnityEngine.Screen.Rotate();
+				break;
+			case "lowmemory":
+				Application.RaiseLowMemory();
 				break;
 			case "quit":
 				return false;

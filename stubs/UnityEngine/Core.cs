@@ -59,7 +59,7 @@ namespace UnityEngine {
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		public delegate void LowMemoryCallback();
 		public static event LogCallback logMessageReceived;
-		public static event LowMemoryCallback lowMemory { add { } remove { } }
+		public static event LowMemoryCallback lowMemory;
 		/// <summary>The stand-in prints every log line unless a host turns it off.</summary>
 		public static bool logToConsole = true;
 
@@ -80,6 +80,9 @@ namespace UnityEngine {
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 		internal static void RaiseLog(string text, LogType type) { logMessageReceived?.Invoke(text, "", type); }
+		/// <summary>The device's low-memory warning (a host's command).</summary>
+		public static void RaiseLowMemory() { lowMemory?.Invoke(); }
+		internal static void Reset() { lowMemory = null; }
 	}
 
 	public static class PlayerPrefs {
@@ -123,8 +126,15 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width { get { return 1080; } }
-		public static int height { get { return 1920; } }
+		public static int width { get; private set; } = 1080;
+		public static int height { get; private set; } = 1920;
+		/// <summary>The device turns (a host's command): width and height swap and the root canvases hear it.</summary>
+		public static void Rotate() {
+			(width, height) = (height, width);
+			foreach (GameObject root in Runtime.Roots())
+				if (root.GetComponent<Canvas>() != null) root.SendMessage("OnRectTransformDimensionsChange", SendMessageOptions.DontRequireReceiver);
+		}
+		internal static void Reset() { width = 1080; height = 1920; }
 	}
 
 	public static class SystemInfo {

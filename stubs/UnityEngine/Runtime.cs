@@ -34,6 +34,8 @@ namespace UnityEngine {
 			pendingScene = null; fixedAccumulator = 0f;
 			Time.Reset();
 			Input.Reset();
+			Screen.Reset();
+			Application.Reset();
 		}
 
 		public static void LoadScene(string name) {

@@ -71,6 +71,22 @@ public class EconomyTests
     }
 
     [Fact]
+    public void AfterTheDevicesLowMemoryWarningNoVideoIsLoadedForTheLastLife()
+    {
+        using (var game = Saved(1))
+        {
+            game.Host.Run("lowmemory");
+            game.R.livesMG.SpendALife();
+            game.Host.Wait(1.5f);
+            Assert.False(game.R.adShower.ARewardedAdIsReady());
+            game.Tap(Lives + "BuyButton");
+            game.Host.Wait(1f);
+            Assert.False(game.Shown(LivesDialog + "Buttons/VideoButton"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
     public void WithTooFewCoinsTheShopListsItsPacksAndNoPurchaseGrantsAnything()
     {
         using (var game = Saved(4, 10))

@@ -1,5 +1,6 @@
 using System.Linq;
 using TMPro;
+using UnityEngine;
 using Xunit;
 
 // The start: a new player lands in level 1, a player with progress on the map.
@@ -21,6 +22,24 @@ public class StartTests
             Assert.False(game.R.levelGoalsDialog.gameObject.activeSelf);    // slid in and out again
             Assert.Equal("Tap on 2 or more matched shells to collect them!",
                 game.Find("GlobalCanvas/Dialogs/LevelTutorials/Panel/MainImage/TutorialText").GetComponent<TextMeshProUGUI>().text);
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void TurningTheDeviceMovesTheLevelToTheLandscapeCameraAndBack()
+    {
+        using (var game = new TestGame().Boot(4))
+        {
+            Transform level = game.Find("Main Camera/Levels/Level001(Clone)").transform;
+            Assert.Equal(-5.1f, level.position.y, 3);
+            game.Host.Run("rotate");
+            game.Host.Wait(1f);
+            Assert.Equal(-7.1f, level.position.y, 3);
+            Assert.Equal(-21f, Camera.main.transform.position.z);
+            game.Host.Run("rotate");
+            game.Host.Wait(1f);
+            Assert.Equal(-5.1f, level.position.y, 3);
             game.NoExceptions();
         }
     }
