@@ -22,7 +22,7 @@ public class Host {
 		GameStart.Boot();
 	}
 
-	// as a new process: the game's and the plugins' static events, and the events of the plugins' singletons, hold no one
+	// as a new process: the game's and the plugins' static events hold no one, and the plugins' singletons are as new
 	static void ForgetSubscriptions() {
 		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic;
 		Assembly plugins = typeof(GameSparks.Core.GS).Assembly;
@@ -31,9 +31,9 @@ public class Host {
 				foreach (FieldInfo f in type.GetFields(all | BindingFlags.Static)) {
 					if (f.IsLiteral) continue;
 					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) { if (!f.IsInitOnly) f.SetValue(null, null); }
-					else if (asm == plugins && f.FieldType == type)
+					else if (asm == plugins && f.FieldType == type && !typeof(UnityEngine.Object).IsAssignableFrom(type))
 						foreach (FieldInfo e in type.GetFields(all | BindingFlags.Instance))
-							if (typeof(Delegate).IsAssignableFrom(e.FieldType)) e.SetValue(f.GetValue(null), null);
+							e.SetValue(f.GetValue(null), e.FieldType.IsValueType ? Activator.CreateInstance(e.FieldType) : null);
 				}
 	}
 
