@@ -129,7 +129,7 @@ public class ColumnSorterSpawner : MonoBehaviour {
       }
 
       if (groupIndex > 0 && TileIsAboveMyGroup(slotsGroupT, tilesColumnT.GetChild(childI))) {
-        groupPortal.TryWarpOneTile();
+        if (groupPortal != null) { groupPortal.TryWarpOneTile(); }
         return;
       }
 

@@ -106,6 +106,53 @@ public class FishAndBoosterTests
         }
     }
 
+    // the win blast with moves left but no shell left to turn into a fish: the fish on the board go off and the win goes on
+    [Fact]
+    public void AWinWithMovesLeftAndOnlyFishOnTheBoardActivatesThemAndShowsTheCompleteDialog()
+    {
+        using (TestGame game = Level1())
+        {
+            foreach (Matchable m in TileUtil.AllMatchables()) game.R.fishTileMG.ConvertToFishTile(game.R.boosts.PreLevelPuffer, m.gameObject, null);
+            game.Host.Wait(1);
+            foreach (GoalItemType goal in game.R.goalMG.goalItems) goal.numLeft = 0;
+            game.R.winLose.CheckLevelComplete();
+            game.Host.Wait(20);
+            Assert.Empty(GameObject.FindGameObjectsWithTag("FishTile"));
+            Assert.True(game.R.levelCompleteDialog.gameObject.activeSelf);
+            game.NoExceptions();
+        }
+    }
+
+    // the octopus of a combo, quit while it acts, locks no column of the level played next
+    [Fact]
+    public void AFishComboLeftByQuittingTheLevelLeavesNoColumnLockedInTheNextOne()
+    {
+        using (TestGame game = Play(96))
+        {
+            GameObject at = TileUtil.AllMatchables().First(m => TileUtil.MatchableAt(m.transform.position + Vector3.right)).gameObject;
+            Vector3 f = at.transform.position;
+            game.R.fishTileMG.ConvertToFishTile(game.R.boosts.PreLevelOctopus, at, Colors.Blue);
+            game.R.fishTileMG.ConvertToFishTile(game.R.boosts.SwordfishSideways, TileUtil.MatchableAt(f + Vector3.right).gameObject, null);
+            game.Host.Wait(1);
+            game.Host.TapAt(f.x, f.y);
+            game.Host.Wait(0.5f);
+            game.Tap("Main Camera/Levels/LevelCanvas/LevelHUD/OptionsButton");
+            game.Tap("GlobalCanvas/OptionMenu/ExitLevelButton");
+            game.Tap("GlobalCanvas/Dialogs/QuitLevelDialog(Clone)/Panel/QuitButton");
+            game.Host.Wait(1.5f);
+            game.Tap("GlobalCanvas/Dialogs/LevelFailDialog/Panel/PlayButton");
+            game.Host.Wait(4);
+
+            game.R.fishTileMG.ConvertToFishTile(game.R.boosts.SwordfishUpwards, TileUtil.MatchableAt(f).gameObject, null);
+            game.Host.Wait(1);
+            game.Host.TapAt(f.x, f.y);
+            game.Host.Wait(4);
+            Assert.Equal(0, game.R.tileLocking.ColumnsLockedCount());
+            Assert.False(game.R.movesMG.MoveCurrentlyResolving);
+            game.NoExceptions();
+        }
+    }
+
     [Theory]
     [InlineData("ToggleNarwhal", 0, 3)]       // the shell itself
     [InlineData("ToggleSwordSideway", -3, 3)] // its row

@@ -127,6 +127,19 @@ public class LevelPlayTests
         }
     }
 
+    // a side with no shell (the board's edge) does not repeat the shell found on the side before it
+    [Fact]
+    public void AShellCountsEachMatchingNeighbourOnce()
+    {
+        using (var game = new TestGame().Boot(4))
+        {
+            UnityEngine.Random.InitState(1);
+            FinishTutorial(game);
+            Assert.All(TileUtil.AllMatchables(), m => Assert.Equal(m.MatchingNeighbors().Distinct().Count(), m.MatchingNeighbors().Count));
+            game.NoExceptions();
+        }
+    }
+
     [Fact]
     public void StarsFollowTheThresholdsOfTheLevel()
     {

@@ -210,6 +210,22 @@ public class SpecialTileTests
         }
     }
 
+    // column 6's portal-in one row up, on row 3: rows 4 to 6 under it have no portal-out to feed them
+    [Fact]
+    public void TheCellsUnderAPortalInWithNoPortalOutFillFromTheTileAbove()
+    {
+        using (var game = Level(301))
+        {
+            var level = (GameObject)Resources.Load("Levels/Level301");
+            level.transform.Find("Portals").GetChild(6).GetChild(0).localPosition = new Vector3(0f, 1f, 0f);
+            game.R.levelLoader.LoadLevel(301);
+            game.Host.Wait(2f);
+            TapCell(game, 6, 3, 4f);    // the blues of rows 3 and 4
+            Assert.Equal(7, game.R.levelLoader.baseT.GetChild(6).childCount);
+            game.NoExceptions();
+        }
+    }
+
     [Fact]
     public void TheClamGunLaunchesThreeClamshellsAtEveryThirdMatchBesideIt()
     {

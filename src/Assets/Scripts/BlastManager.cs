@@ -88,6 +88,11 @@ public class BlastManager : MonoBehaviour
 
 	void BlastUntilNoTargets()
 	{
+		if (targets.Count == 0) { // no fishable tiles left: activate the fish there are
+			DoneSpawning ();
+			TryActivateFishTile ();
+			return;
+		}
 		Vector2 randomInitialVelocity = new Vector2 (Random.Range (-6f, -14f), Random.Range (-8f, -12f));
 		r.swimFishCreator.LaunchNewFish (SwimmingFish.Type.Blast, currentBlastType, movesLeftGO, targets.Dequeue(), randomInitialVelocity, null);
 		r.movesMG.UserMadeAMove (true, true);

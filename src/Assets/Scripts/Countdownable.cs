@@ -21,6 +21,7 @@ public class Countdownable : MatchableType {
 	void Start () {
 		if (Countdown==0) {
 			Countdown = defaultCount;
+			UpdateText ();
 		}
 	}
 

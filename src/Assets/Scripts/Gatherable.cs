@@ -45,7 +45,7 @@ public class Gatherable : MonoBehaviour {
     }
 
 	void CheckForGatherCompleted() {
-        if (t >= 1) {
+        if (Gathering && t >= 1) {
             GatherCompleted();
         }
     }

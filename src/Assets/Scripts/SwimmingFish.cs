@@ -290,7 +290,7 @@ public class SwimmingFish : MonoBehaviour {
 			foreach (var go in swimmingFish)
 			{
 				SwimmingFish fishScript = go.GetComponent<SwimmingFish>();
-				if (fishScript != this)
+				if (fishScript != this && (fishScript.bType == r.boosts.SwordfishSidewaysPartial || fishScript.bType == r.boosts.SwordfishUpwardsPartial))
 				{
 					fishScript.ReportSwordfishOneLanded(newTileGO);
 					playExtraAnimationsAndSound = false;

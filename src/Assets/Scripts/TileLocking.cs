@@ -35,6 +35,7 @@ public class TileLocking : MonoBehaviour
     public void SetCurrentLevelColumnTransforms () 
     {
         ResetAllForNewLevel();
+        if (!r.levelLoader.baseT) return;
 
         foreach (Transform baseT in r.levelLoader.baseT)
             {
@@ -46,6 +47,7 @@ public class TileLocking : MonoBehaviour
     private void ResetAllForNewLevel () 
     {
         activeProjectiles.Clear();
+        activeGathering.Clear();
         for (int i = 0; i < columnLocked.Length; i++)
         {
             columnLocked[i] = false;
@@ -82,7 +84,7 @@ public class TileLocking : MonoBehaviour
     public void RemoveGathererTryUnlockColumn(GameObject gatherer) 
     {
         int colIndex = 0;
-        if(gatherer && activeGathering.ContainsKey(gatherer)) 
+        if(!ReferenceEquals(gatherer, null) && activeGathering.ContainsKey(gatherer)) 
         {
             colIndex = activeGathering[gatherer];
             activeGathering.Remove(gatherer);

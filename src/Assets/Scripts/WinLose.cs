@@ -31,6 +31,11 @@ public class WinLose : MonoBehaviour
         MovesManager.OnMoved += CheckLevelFail;
     }
 
+    void OnDestroy ()
+    {
+        MovesManager.OnMoved -= CheckLevelFail;
+    }
+
     public bool LevelIsInPlay()
     {
         return CurrentLevelIsStarted() && !CurrentLevelIsComplete() && !CurrentLevelIsFailed();

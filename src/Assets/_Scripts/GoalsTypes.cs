@@ -60,6 +60,7 @@ public class GoalType
     {
         iconSprite = newIconSprite;
         color = newColor;
+        GoalName = goalName;
         Fishable = fishable;
     }
 

@@ -69,7 +69,7 @@ public class SeaweedManager : MonoBehaviour
         }
     }
 
-    GameObject overgrownTileToDestroy;
+    Queue<GameObject> overgrownTileToDestroy = new Queue<GameObject>();
     public GameObject OvergrowTileWithSeaweed(Transform transToReplace)
     {
         SetRefs();
@@ -82,7 +82,7 @@ public class SeaweedManager : MonoBehaviour
         seaweed.transform.SetSiblingIndex(transToReplace.GetSiblingIndex());
         transToReplace.SetParent(transToReplace.transform.parent.parent);
         transToReplace.tag = "OffBoard";
-        overgrownTileToDestroy = transToReplace.gameObject;
+        overgrownTileToDestroy.Enqueue(transToReplace.gameObject);
         Invoke("DestroyOvergrownTileAndReport", .33f);
 
         return seaweed;
@@ -90,14 +90,15 @@ public class SeaweedManager : MonoBehaviour
 
     void DestroyOvergrownTileAndReport()
     {
-        GoalTile g = overgrownTileToDestroy.GetComponent<GoalTile>();
+        GameObject overgrown = overgrownTileToDestroy.Dequeue();
+        GoalTile g = overgrown.GetComponent<GoalTile>();
         if (g && g.bumpShaker)
         {
             g.bumpShaker.FadeOutAndDie();
         }
         else
         {
-            Destroy(overgrownTileToDestroy);
+            Destroy(overgrown);
         }
         ReportSeaweedAdded();
     }

@@ -60,6 +60,7 @@ public class Tentacle : MonoBehaviour {
     public void StartScalingDown()
     {
         t = 0f;
+        scalingUp = false;
         scalingDown = true;
     }
 

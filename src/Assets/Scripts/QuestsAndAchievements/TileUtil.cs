@@ -72,7 +72,8 @@ public class TileUtil : MonoBehaviour
 	// fills cols
 	public static Collider2D[] SolidCollidersAtNonAlloc(Vector3 pos, Collider2D[] cols)
 	{
-		Physics2D.OverlapPointNonAlloc(pos, cols, -5);
+		int count = Physics2D.OverlapPointNonAlloc(pos, cols, -5);
+		System.Array.Clear(cols, count, cols.Length - count);
 		return cols;
 	}
 	public static Collider2D[] AllCollidersAt(Vector3 pos)
@@ -700,7 +701,7 @@ public class TileUtil : MonoBehaviour
 		GoalTile oldTile;
 		foreach (GameObject oldGO in oldGOs) {
 			oldTile = oldGO.GetComponent<GoalTile>();
-			if (!TileUtil.IsOverlayTile(oldGO)) {
+			if (!TileUtil.IsOverlayTile(oldGO) && oldTile) {
 				oldTile.CollectNow();		// this just kills it
 				oldGO.transform.SetParent(oldGO.transform.parent.parent);
 			} else if (TileUtil.IsOverlayTile(oldGO) && oldTile && oldTile.fishable) {

@@ -17,6 +17,11 @@ public class HintManager : MonoBehaviour {
         MovesManager.OnMoved += TryShowHintAfterDelay;
     }
 
+    void OnDisable() {
+        LevelLoader.OnStarted -= TryShowHintAfterDelay;
+        MovesManager.OnMoved -= TryShowHintAfterDelay;
+    }
+
     private void TryShowHintAfterDelay () {
         hintTimer = r.movesMG.MascotIsGettingWorried() ? worriedHintDelay : hintDelay;
     }

@@ -103,7 +103,7 @@ public class LevelValidation : MonoBehaviour
 
                 foreach(var uncol in lvData.unColors)
                 {
-                    if(grid.sprite.name.Contains(uncol.ColorName))
+                    if(grid && grid.sprite && grid.sprite.name.Contains(uncol.ColorName))
                     {
                         Debug.LogWarning("Prefab: " + lvPrefab.name + " contains Uncolor " + uncol.ColorName);
                     }
@@ -379,6 +379,8 @@ public class LevelValidation : MonoBehaviour
     bool ConfirmTileOrder(GameObject lvPrefab)
     {
         Transform t = lvPrefab.transform.Find("BasicTiles");
+        if(!t)
+            return false;
 
         float lastY = 0;
         foreach(Transform column in t)

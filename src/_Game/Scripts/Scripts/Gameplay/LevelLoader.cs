@@ -24,6 +24,9 @@ public class LevelLoader : MonoBehaviour {
         SetRefs();
         OrientationChangeCallback.OnOrientationChanged += SetCurrentLevelYPos;
     }
+    void OnDestroy() {
+        OrientationChangeCallback.OnOrientationChanged -= SetCurrentLevelYPos;
+    }
     private void SetCurrentLevelYPos() {
         if (currentLevelGO == null) { return; }
         levelYOffset = (r.mapCamera.CameraYOffset + 0.1f) * LayoutUtil.UnitScale;
@@ -75,7 +78,7 @@ public class LevelLoader : MonoBehaviour {
             PlaceTiles(overlayT);
         }
         if (overlayT) { overlayT.localPosition = new Vector3(0f, 0f, -0.06f); }
-        RemoveEmptyTiles(baseT);
+        if (baseT) { RemoveEmptyTiles(baseT); }
         FinishedLoading();
     }
     private void FinishedLoading() {

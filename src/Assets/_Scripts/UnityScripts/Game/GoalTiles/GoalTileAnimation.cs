@@ -192,6 +192,8 @@ public class GoalTileAnimation : MonoBehaviour
     public void AnimationCompleted()
     {
         animatingToUI = false;
+        swimmingToUI = false;
+        fallingBeforeAnimating = false;
         if (goal.AmCurrentGoal())
         {
             goal.GoalAnimationComplete();
