@@ -15,6 +15,7 @@ public class Affirmation : MonoBehaviour {
 		}
 		gameObject.SetActive (true);
 		r.audioPlayer.TryPlayNewAffirmation (affirmationClip, 1f);
+		CancelInvoke ("Hide");
 		Invoke ("Hide", showTime);
 	}
 

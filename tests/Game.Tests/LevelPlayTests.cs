@@ -139,4 +139,30 @@ public class LevelPlayTests
             Assert.Equal(new[] { 0, 1, 1, 2, 2, 3 }, new[] { one - 1, one, two - 1, two, three - 1, three }.Select(p => score.CalculateStarsEarned(p, 5)));
         }
     }
+
+    [Fact]
+    public void AFallenShellBouncesUpAndBackDown()
+    {
+        using (var game = new TestGame().Boot(4))
+        {
+            UnityEngine.Random.InitState(1);
+            FinishTutorial(game);
+            Matchable m = TileUtil.AllMatchables().First(t => t.AllMatchingMatchables().Count >= 2);
+            game.Host.TapAt(m.transform.position.x, m.transform.position.y);
+            var last = new Dictionary<Matchable, float>();
+            bool cameDown = false;
+            for (int frame = 0; frame < 60; frame++)
+            {
+                game.Host.Wait(Host.FrameTime);
+                foreach (Matchable tile in TileUtil.AllMatchables())
+                {
+                    float y = tile.transform.GetChild(0).localPosition.y;
+                    cameDown |= last.TryGetValue(tile, out float before) && 0 < y && y < before;
+                    last[tile] = y;
+                }
+            }
+            Assert.True(cameDown, "no shell came down from its bounce");
+            game.NoExceptions();
+        }
+    }
 }

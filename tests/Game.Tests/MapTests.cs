@@ -60,4 +60,20 @@ public class MapTests
             game.NoExceptions();
         }
     }
+
+    [Fact]
+    public void ADialogOpenedWhileTheDarkScreenFadesOutDarkensItFully()
+    {
+        using (var game = new TestGame().WithLevelsBeaten(2).Boot())
+        {
+            game.CloseDialogs();
+            game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
+            game.Host.Wait(1f);
+            game.Tap("GlobalCanvas/Dialogs/LevelStartDialog/Panel/CloseButton");
+            game.Tap("Map/AreaLabels/AreaLabel1/NextLevelButton");
+            game.Host.Wait(2f);
+            Assert.Equal(Colors.Black.mainColor, game.Find("GlobalCanvas/DarkScreen").GetComponent<UnityEngine.UI.Image>().color);
+            game.NoExceptions();
+        }
+    }
 }

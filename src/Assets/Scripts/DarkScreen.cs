@@ -96,6 +96,7 @@ public class DarkScreen : MonoBehaviour, IPointerDownHandler {
 		}
 		darkImage.enabled = true;
 		fadingInImage = true;
+		fadingOutImage = false;
 	}
 
 	public void FadeIn (GameObject calledByGO, float zPos, int sortOrder) {

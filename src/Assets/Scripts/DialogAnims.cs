@@ -131,7 +131,7 @@ public class DialogAnims : MonoBehaviour {
 	}
 
 	void CheckForMovedOut () {
-		if (t >= 1) {
+		if (t >= 1 && !IsInvoking ("Closed")) {
 			SendMessage ("MovedOut", SendMessageOptions.DontRequireReceiver);
 			Invoke ("Closed", deactivateAfterDelay);
 			panelT.transform.localPosition = 		leftPos;

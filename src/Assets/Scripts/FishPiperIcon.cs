@@ -15,6 +15,10 @@ public class FishPiperIcon : MonoBehaviour {
 		EventManagerFishPiper.OnPipeLvUpdated += UpdateImage;
 		UpdateImage(r.fishPiperMG.fishPiperPipeLevel);
 	}
+
+	void OnDestroy () {
+		EventManagerFishPiper.OnPipeLvUpdated -= UpdateImage;
+	}
     
 	public void UpdateImage (int pipeLevel) {
 		Sprite targetSprite = null;

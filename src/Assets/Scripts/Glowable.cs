@@ -26,7 +26,7 @@ public class Glowable : MonoBehaviour {
 
     private void SetReferences() {
         if (!r) { r = Util.GlobalRefs(); }
-        if (transform.childCount == 0) { return; }
+        if (transform.childCount == 0 && !GetComponent<Image>()) { return; }
 
 		PopulateSpriteRends(transform);
 		SetDefaultColors();
@@ -100,7 +100,9 @@ public class Glowable : MonoBehaviour {
 
 	public void DimOn() {
         for (int s = 0; s < sRends.Count; s++) {
-            sRends[s].color = dimColors[s];
+            if (sRends[s]) {
+                sRends[s].color = dimColors[s];
+            }
         }
         if (image) {
             image.color = imageDimColor;

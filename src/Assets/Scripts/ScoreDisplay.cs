@@ -23,6 +23,12 @@ public class ScoreDisplay : MonoBehaviour {
 		TryInit();
 	}
 
+	private void OnDestroy()
+	{
+		LevelLoader.OnLoaded -= CleanUp;
+		LevelLoader.OnStarted -= TrySetupNewLevel;
+	}
+
 	private void OnEnable()
 	{
 		TrySetupNewLevel();

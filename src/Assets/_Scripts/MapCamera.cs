@@ -79,6 +79,7 @@ public class MapCamera : MonoBehaviour
         if (locked)
         {
             Debug.LogWarning("can't jump: locked");
+            return;
         }
         rb.position = new Vector3(0, targetSnapPos, zPosition);
     }

@@ -16,6 +16,12 @@ public class MatchableIndicators : MonoBehaviour
         MovesManager.OnMoved += UpdateIndicators;
     }
 
+    private void OnDestroy()
+    {
+        WinLose.OnLevelOver -= HideAllIndicators;
+        MovesManager.OnMoved -= UpdateIndicators;
+    }
+
     private void Start()
     {
         InvokeRepeating("UpdateIndicators", .5f, 1f);

@@ -32,6 +32,10 @@ public class AspectRectFlipper : MonoBehaviour {
     
   }
 
+  void OnDestroy() {
+    OrientationChangeCallback.OnOrientationChanged -= CheckForFlipNeeded;
+  }
+
 
   private void CheckForFlipNeeded() {
     if (sizeHoriz == Vector2.zero) {

@@ -215,12 +215,12 @@ public class BoosterToggle : MonoBehaviour {
   }
 
   public void Highlight(float time) {
-    glower.FlashFor(6f);
+    glower.FlashFor(time * 2);
 
     if (boostHintArrow) {
       boostHintArrow.gameObject.SetActive(true);
     }
-    Invoke("HideHintArrow", 3f);
+    Invoke("HideHintArrow", time);
   }
 
   void HideHintArrow() {

@@ -109,7 +109,7 @@ public class BumpShakeAnimation : MonoBehaviour {
         blastBumpPhase++;
       }
 
-      if (bouncePhase > bouncePos.Count - 1 || blastBumpPhase > blastBumpPos.Count - 1) {
+      if ((bouncePhase > 0 && bouncePhase > bouncePos.Count - 1) || (blastBumpPhase > 0 && blastBumpPhase > blastBumpPos.Count - 1)) {
         StopAnyPositionalAnim();
       }
       ResetTPos();

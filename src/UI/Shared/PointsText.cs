@@ -14,6 +14,6 @@ public class PointsText : MonoBehaviour
   {
     pointsText.text = points;
     animator.StopPlayback();
-    animator.Play( "FloatUp" );
+    animator.Play( "FloatUp", -1, 0f );
   }
 }

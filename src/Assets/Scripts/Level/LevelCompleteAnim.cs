@@ -74,7 +74,7 @@ public class LevelCompleteAnim : MonoBehaviour
 
     void SetRandomSwimmingFishSprite()
     {
-        switch (Random.Range(0, 4))
+        switch (Random.Range(0, 5))
         {
             case 0:
                 fishSR.sprite = r.sprites.SwordfishSwimming2x;

@@ -11,6 +11,9 @@ public class LevelHUD : MonoBehaviour {
         SetRefs();
         WinLose.OnLevelOver += PlayMascotPleasedAnim;
     }
+    void OnDestroy() {
+        WinLose.OnLevelOver -= PlayMascotPleasedAnim;
+    }
     void OnEnable() {
         PlayMascotIdleAnim();
     }
