@@ -58,7 +58,7 @@ public class CouponRedeemer : MonoBehaviour
         WWWForm formData = new WWWForm();
         formData.AddField("coupon_code", couponCode);
 
-        UnityWebRequest newRequest = UnityWebRequest.Post((string)"https://coupons.example/redeem_coupon.php", formData);
+        using UnityWebRequest newRequest = UnityWebRequest.Post((string)"https://coupons.example/redeem_coupon.php", formData);
         yield return newRequest.Send();
 
         if (newRequest.isError)

@@ -34,6 +34,7 @@ public class LivesDialog : MonoBehaviour
     {
         SetRefs();
 
+        CancelInvoke();
         InvokeRepeating("UpdateDialogState", 0, 1);
         InvokeRepeating("UpdateTimeLeftDisplay", 0, 1);
         InvokeRepeating("UpdateVideoButtonStatus", 0, 1);

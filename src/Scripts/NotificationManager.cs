@@ -16,6 +16,6 @@ public class NotificationManager : MonoBehaviour {
 	public void ShowNewNotification(string message, float duration) {
 		GameObject notificationGO = Instantiate(r.prefabs.notification, globalCanvasT, false);
 		var note = notificationGO.GetComponent<Notification>();
-		note.SetupAndShow(message, 8);
+		note.SetupAndShow(message, duration);
 	}
 }

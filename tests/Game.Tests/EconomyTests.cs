@@ -46,6 +46,23 @@ public class EconomyTests
     }
 
     [Fact]
+    public void WhenUnlimitedLivesRunOutTheLivesCountShowsAgain()
+    {
+        using (var game = new TestGame().WithLevelsBeaten(3))
+        {
+            DateTime until = DateTime.Now.AddSeconds(6);
+            new GameObject("SaveLoad").AddComponent<SaveLoad>().SaveLong("LimitlessTimeStampLog", until.ToFileTime());
+            game.Boot();
+            Assert.False(game.Shown(Lives + "Icon/LivesText"));
+            System.Threading.Thread.Sleep(until - DateTime.Now + TimeSpan.FromMilliseconds(200));
+            game.Host.Wait(1.5f);
+            Assert.True(game.Shown(Lives + "Icon/LivesText"));
+            Assert.Equal("5", game.Text(Lives + "Icon/LivesText"));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
     public void AWatchedVideoGivesBackALifeThroughTheAdShowerOnceADay()
     {
         using (var game = Saved(4))

@@ -156,6 +156,17 @@ public class EventTests : IDisposable
         }
     }
 
+    // a new start of the game a week on (the server's state is only what its file carried over): the ended tourney's dialog
+    static string RestartAWeekOn(TestGame game)
+    {
+        ServerClock(3, TimeSpan.FromDays(2));
+        game.Restart(4);
+        DismissOthers(game);
+        string panel = Dialogs + "StarfishTourneyDialog(Clone)/Panel/";
+        Assert.Equal("Tourney Complete.", game.Text(panel + "StatusText"));
+        return panel;
+    }
+
     [Fact]
     public void TourneyEndGrantsThePrizeOfTheRankAndStartsTheNext()
     {
@@ -164,12 +175,7 @@ public class EventTests : IDisposable
             int timeKey = PlayerPrefs.GetInt("starfishTourneyTimeStampKey");
             int coins = game.R.currencyManager.HardCurrencyCount;
             string name = game.R.gameSparksHub.PlayerName;
-            // a new start of the game a week on: the server's state is only what its file carried over
-            ServerClock(3, TimeSpan.FromDays(2));
-            game.Restart(4);
-            DismissOthers(game);
-            string panel = Dialogs + "StarfishTourneyDialog(Clone)/Panel/";
-            Assert.Equal("Tourney Complete.", game.Text(panel + "StatusText"));
+            string panel = RestartAWeekOn(game);
             Assert.Equal("1", game.Text(panel + "PlayerTourneyLeaderboardRow/RankText"));
             Assert.Equal(name, game.Text(panel + "PlayerTourneyLeaderboardRow/NameText"));
             game.Tap(panel + "ClaimButton");
@@ -177,6 +183,22 @@ public class EventTests : IDisposable
             Assert.Equal(coins + 250, game.R.currencyManager.HardCurrencyCount);
             Assert.Equal(timeKey + 7 * 24 * 3600, PlayerPrefs.GetInt("starfishTourneyTimeStampKey"));
             Assert.True(game.Shown(TourneyButton));
+            game.NoExceptions();
+        }
+    }
+
+    [Fact]
+    public void TourneyEndWithoutThePlayersScoreOffersNoClaim()
+    {
+        using (var game = BootPast30(2, TimeSpan.FromDays(2)))
+        {
+            int coins = game.R.currencyManager.HardCurrencyCount;
+            PlayerPrefs.SetInt("starfishTourneyGroupKey", 2);   // a group whose leaderboard holds no score of the player
+            string panel = RestartAWeekOn(game);
+            Assert.Equal("Okay", game.Text(panel + "ClaimButton/Text"));
+            game.Tap(panel + "ClaimButton");
+            game.Host.Wait(8);
+            Assert.Equal(coins, game.R.currencyManager.HardCurrencyCount);
             game.NoExceptions();
         }
     }

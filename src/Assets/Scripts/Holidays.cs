@@ -25,7 +25,7 @@ public static class Holidays {
         Easter2018    = new HolidayType("Easter" , new DateTime(2018, 4, 1), new DateTime(2018, 4,  4), new Color(1f, 0.5f, 0.9f));
         EarthDay2018      = new HolidayType("Earth Day" , new DateTime(2018, 4, 22), new DateTime(2018, 4,  25), new Color(0.65f, 0.9f, 0.3f));
         MemorialDay2018      = new HolidayType("Memorial Day" , new DateTime(2018, 5, 28), new DateTime(2018, 5,  31), new Color(0f, 0.5f, 1f));
-        WorldOceansDay2018      = new HolidayType("World Oceans Day" , new DateTime(2018, 5, 28), new DateTime(2018, 5,  31), new Color(0.25f, 0.9f, 0.95f));
+        WorldOceansDay2018      = new HolidayType("World Oceans Day" , new DateTime(2018, 6, 8), new DateTime(2018, 6,  11), new Color(0.25f, 0.9f, 0.95f));
         IndependanceDay2018      = new HolidayType("Independance Day" , new DateTime(2018, 7, 4), new DateTime(2018, 7,  7), new Color(0.9f, 0.1f, 0.1f));
         FriendshipDay2018      = new HolidayType("Friendship Day" , new DateTime(2018, 8, 4), new DateTime(2018, 8,  7), new Color(1f, 0.85f, 0.1f));
         LaborDay2018      = new HolidayType("Labor Day" , new DateTime(2018, 9, 3), new DateTime(2018, 9,  6), new Color(0.86f, 0.86f, 0.86f));

@@ -38,6 +38,7 @@ public class ContinueDialog : MonoBehaviour
         countdownType = countdownDialogType;
         Inset.SetActive(!countdownDialogType);
         CountdownInset.SetActive(countdownDialogType);
+        if (InsetPipeWarning != null) { InsetPipeWarning.SetActive(false); }
 
         costText.text = CostToContinue.ToString();
         videoContinueButton.SetActive(!r.levelLoader.PlayerAdContinuedOnceCurrentLevel && r.adShower.ARewardedAdIsReady());

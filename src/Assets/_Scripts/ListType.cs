@@ -5,7 +5,7 @@ using UnityEngine;
 public class ListType : MonoBehaviour
 {
     public List<int> ints;
-    public ListType(List<int> newIntsList)
+    private ListType(List<int> newIntsList)
     {
         ints = newIntsList;
     }

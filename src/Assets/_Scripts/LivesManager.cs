@@ -46,6 +46,11 @@ public class LivesManager : MonoBehaviour
         MovesManager.FirstMoved += SpendALife;
     }
 
+    private void OnDestroy()
+    {
+        MovesManager.FirstMoved -= SpendALife;
+    }
+
     public bool LivesFull()
     {
         return livesLeft == maxLives;
@@ -67,6 +72,7 @@ public class LivesManager : MonoBehaviour
             livesLeft = maxLives;
             timeText.text = "Full";
             infinityGO.SetActive(false);
+            livesText.gameObject.SetActive(true);
         }
         else
         {
@@ -76,6 +82,7 @@ public class LivesManager : MonoBehaviour
             secsToNextLife = secsToFull % secondsForOne;
             timeText.text = TimeToNextLife();
             infinityGO.SetActive(false);
+            livesText.gameObject.SetActive(true);
         }
 
         livesText.text = livesLeft.ToString();
@@ -106,7 +113,7 @@ public class LivesManager : MonoBehaviour
 
     public void SpendALife()
     {
-        if (livesLeft <= 0)
+        if (livesLeft <= 0 || unlimitedLivesUntil > DateTime.Now)
         {
             return;
         }

@@ -117,7 +117,7 @@ public class Score : MonoBehaviour
       if (currentStarsEarned == 1) message = "OneStarsEarned";
       else if (currentStarsEarned == 2) message = "TwoStarsEarned";
       else if (currentStarsEarned == 3) message = "ThreeStarsEarned";
-      else return;
+      else if (currentStarsEarned != 0) return;
 
       AnalyticsUtil.LogFlurryEvent(message, "Level", levelNumber.ToString());
     }
@@ -177,7 +177,7 @@ public class Score : MonoBehaviour
       for (int k = 1; k < highScores.Length; k++) 
         if (highScores[k] == 0) return k-1;
     
-      return highScores[highScores.Length-1];
+      return highScores.Length-1;
     }
 
     public void TrySetNonZeroHighScoreToLevel(int level)

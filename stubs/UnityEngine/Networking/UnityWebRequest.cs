@@ -11,7 +11,7 @@ using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine.Networking {
-	public class UnityWebRequest {
+	public class UnityWebRequest : IDisposable {
 		static readonly HttpClient client = new HttpClient();
 
 		readonly string url;
@@ -30,6 +30,8 @@ namespace UnityEngine.Networking {
 		public bool isError { get; private set; }
 		public long responseCode { get; private set; }
 		public DownloadHandler downloadHandler { get; private set; }
+
+		public void Dispose() {}	// the reply is managed: nothing native to release
 
 		public AsyncOperation Send() { return new UnityWebRequestAsyncOperation(Run()); }
 

@@ -7,7 +7,7 @@ using System.IO;
 namespace UnityEngine {
 	public enum AudioType { WAV = 20 }
 
-	public class WWW {
+	public class WWW : IDisposable {
 		readonly string path;
 		readonly byte[] bytes;
 
@@ -31,6 +31,8 @@ namespace UnityEngine {
 			}
 			return new AudioClip { name = Path.GetFileNameWithoutExtension(path), length = length };
 		}
+
+		public void Dispose() {}	// the file's bytes are managed: nothing native to release
 
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
 	}

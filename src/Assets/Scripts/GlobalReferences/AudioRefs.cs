@@ -84,7 +84,7 @@ public class AudioRefs : MonoBehaviour
             filePath = "file:" + filePath;
         }
         filePath = System.IO.Path.Combine(filePath, lLS.FileName);
-        WWW fileWWW = new WWW(filePath);
+        using WWW fileWWW = new WWW(filePath);
         while (!fileWWW.isDone)
         {
             //Wait

@@ -140,7 +140,7 @@ public class SplitTesting : MonoBehaviour
             return;
         }
 
-        UnityEngine.Random.InitState((DateTime.Now.Minute + DateTime.Now.Second));
+        UnityEngine.Random.InitState(UnityEngine.Random.Range(int.MinValue, int.MaxValue));
         float roll = UnityEngine.Random.value;
 
         float previousChance = 0f;
@@ -154,6 +154,7 @@ public class SplitTesting : MonoBehaviour
                 return;
             }
         }
+        SaveTestVariation(test, 0);
     }
 
     void SaveTestVariation (SplitTestType test, int index) 

@@ -70,7 +70,7 @@ public class SaveLoad : MonoBehaviour
             return;
         }
 
-        bf.Serialize(file, data);
+        using (file) bf.Serialize(file, data);
         file.Close();
     }
 
@@ -78,7 +78,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             int result = (int)bf.Deserialize(file);
             file.Close();
             return result;
@@ -100,7 +100,7 @@ public class SaveLoad : MonoBehaviour
             return;
         }
 
-        bf.Serialize(file, data);
+        using (file) bf.Serialize(file, data);
         file.Close();
     }
 
@@ -108,7 +108,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             int[] result = (int[])bf.Deserialize(file);
             file.Close();
             return result;
@@ -119,7 +119,7 @@ public class SaveLoad : MonoBehaviour
 
     public void SaveFloat(string key, float data)
     {
-        FileStream file = File.Create(DataPath(key));
+        using FileStream file = File.Create(DataPath(key));
         bf.Serialize(file, data);
         file.Close();
     }
@@ -128,7 +128,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             float result = (float)bf.Deserialize(file);
             file.Close();
             return result;
@@ -140,7 +140,7 @@ public class SaveLoad : MonoBehaviour
 
     public void SaveLong(string key, long data)
     {
-        FileStream file = File.Create(DataPath(key));
+        using FileStream file = File.Create(DataPath(key));
         bf.Serialize(file, data);
         file.Close();
     }
@@ -149,7 +149,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             long result = (long)bf.Deserialize(file);
             file.Close();
             return result;
@@ -161,7 +161,7 @@ public class SaveLoad : MonoBehaviour
 
     public void SaveBool(string key, bool data)
     {
-        FileStream file = File.Create(DataPath(key));
+        using FileStream file = File.Create(DataPath(key));
         bf.Serialize(file, data);
         file.Close();
     }
@@ -170,7 +170,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             bool result = (bool)bf.Deserialize(file);
             file.Close();
             return result;
@@ -183,7 +183,7 @@ public class SaveLoad : MonoBehaviour
 
     public void SaveDateTime(string key, DateTime data)
     {
-        FileStream file = File.Create(DataPath(key));
+        using FileStream file = File.Create(DataPath(key));
         bf.Serialize(file, data);
         file.Close();
     }
@@ -192,7 +192,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             DateTime result = (DateTime)bf.Deserialize(file);
             file.Close();
             return result;
@@ -209,7 +209,7 @@ public class SaveLoad : MonoBehaviour
         dataAry[1] = data.y;
         dataAry[2] = data.z;
 
-        FileStream file = File.Create(DataPath(key));
+        using FileStream file = File.Create(DataPath(key));
         bf.Serialize(file, dataAry);
         file.Close();
     }
@@ -218,7 +218,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (File.Exists(DataPath(key)))
         {
-            FileStream file = File.Open(DataPath(key), FileMode.Open);
+            using FileStream file = File.Open(DataPath(key), FileMode.Open);
             float[] result = (float[])bf.Deserialize(file);
             file.Close();
             return new Vector3(result[0], result[1], result[2]);

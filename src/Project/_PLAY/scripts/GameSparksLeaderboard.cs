@@ -14,6 +14,10 @@ public class GameSparksLeaderboard : MonoBehaviour {
         NewHighScoreMessage.Listener += HighScoreMessageHandler;
     }
 
+    void OnDestroy() {
+        NewHighScoreMessage.Listener -= HighScoreMessageHandler;
+    }
+
     void HighScoreMessageHandler (NewHighScoreMessage _message) {
     }
 

@@ -77,6 +77,6 @@ public class StarfishTourneyDialog : MonoBehaviour {
 
         const string okayText = "Okay";
         const string claimText = "Claim";
-        claimButtonText.text = playerRank <= 10 ? claimText : okayText;
+        claimButtonText.text = playerRank > 0 && playerRank <= 10 ? claimText : okayText;
     }
 }

@@ -50,7 +50,7 @@ public class RewardsClaimDialog : MonoBehaviour {
     }
     
     private void SetPrizes() {
-        Random.InitState((int)Time.time);
+        Random.InitState(Random.Range(int.MinValue, int.MaxValue));
         float rng = Random.value;
         int coinsAmount;
         if (rng < .35f) {
