@@ -15,6 +15,11 @@ public class TileLocking : MonoBehaviour
         LevelLoader.OnLoaded += SetCurrentLevelColumnTransforms;
     }
 
+    private void OnDestroy()
+    {
+        LevelLoader.OnLoaded -= SetCurrentLevelColumnTransforms;
+    }
+
     private void DebugReportLockedColumns () 
     {
         Debug.Log("Columns locked = " + ColumnsLockedCount());

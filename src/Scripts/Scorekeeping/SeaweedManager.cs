@@ -11,6 +11,11 @@ public class SeaweedManager : MonoBehaviour
         MovesManager.OnMoved += this.CheckAddSeaweedTile;
     }
 
+    void OnDestroy()
+    {
+        MovesManager.OnMoved -= this.CheckAddSeaweedTile;
+    }
+
     void SetRefs()
     {
         r = Util.GlobalRefs();
