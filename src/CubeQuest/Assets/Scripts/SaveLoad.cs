@@ -35,7 +35,7 @@ public class SaveLoad : MonoBehaviour
     {
         if (string.IsNullOrEmpty(persistentPath))
         {
-            persistentPath = PersistentPath.persistentDataPath;
+            persistentPath = Application.persistentDataPath;
         }
     }
 
