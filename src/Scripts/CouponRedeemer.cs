@@ -54,11 +54,11 @@ public class CouponRedeemer : MonoBehaviour
 
     private IEnumerator GetResponse(string couponCode)
     {
-        Debug.Log("Coupons: trying to redeem coupon: %s from:" + (string)couponCode + (string)"https://coupons.example/redeem_coupon.php");
+        Debug.Log("Coupons: trying to redeem coupon: %s from:" + couponCode + "https://coupons.example/redeem_coupon.php");
         WWWForm formData = new WWWForm();
         formData.AddField("coupon_code", couponCode);
 
-        using UnityWebRequest newRequest = UnityWebRequest.Post((string)"https://coupons.example/redeem_coupon.php", formData);
+        using UnityWebRequest newRequest = UnityWebRequest.Post("https://coupons.example/redeem_coupon.php", formData);
         yield return newRequest.Send();
 
         if (newRequest.isError)

@@ -19,10 +19,10 @@ public class AudioPlayer : MonoBehaviour
 		sourcesGO = new GameObject ("AudioSources");
 		sourcesGO.transform.SetParent (transform);
 
-		affirmationsAS = sourcesGO.AddComponent<AudioSource> () as AudioSource;
+		affirmationsAS = sourcesGO.AddComponent<AudioSource> ();
 		affirmationsAS.priority = 0;
 
-		musicAS = sourcesGO.AddComponent<AudioSource> () as AudioSource;
+		musicAS = sourcesGO.AddComponent<AudioSource> ();
 		if (r.audioMute.MusicMuted) {
 			musicAS.playOnAwake = false;
 		}
@@ -30,7 +30,7 @@ public class AudioPlayer : MonoBehaviour
 		musicAS.priority = 1;
 
 		for (int i = 0; i < sourceCount; i++) {
-			normalSources.Add(sourcesGO.AddComponent<AudioSource> () as AudioSource);
+			normalSources.Add(sourcesGO.AddComponent<AudioSource> ());
 		}
 		foreach (AudioSource a in normalSources) {
 			a.priority = 3;

@@ -63,7 +63,7 @@ public class SeaweedManager : MonoBehaviour
             if (nearbyMatchables.Count > 0)
             {
                 Util.Shuffle(nearbyMatchables); // so consistent tile next to corner isn't favored
-                Matchable m = nearbyMatchables[0] as Matchable;
+                Matchable m = nearbyMatchables[0];
                 if (m && m.Available())
                 {
                     Vector3 tilesPos = m.transform.position;
@@ -122,6 +122,6 @@ public class SeaweedManager : MonoBehaviour
 
     List<Seaweed> AllSeaweedOnBoard()
     {
-        return new List<Seaweed>(FindObjectsOfType<Seaweed>() as Seaweed[]);
+        return new List<Seaweed>(FindObjectsOfType<Seaweed>());
     }
 }
