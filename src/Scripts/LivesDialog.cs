@@ -53,13 +53,13 @@ public class LivesDialog : MonoBehaviour
 
     void UpdateTimeLeftDisplay()
     {
-        if (r.livesMG.livesLeft < 5)
+        if (r.livesMG.livesLeft < LivesManager.maxLives)
         {
             timeLeftText.text = r.livesMG.TimeToNextLife();
         }
         else
         {
-            timeLeftText.text = r.livesMG.livesLeft + "/" + 5.ToString();
+            timeLeftText.text = r.livesMG.livesLeft + "/" + LivesManager.maxLives.ToString();
         }
     }
 

@@ -15,7 +15,7 @@ public class EconomyTests
     {
         TestGame game = new TestGame().WithLevelsBeaten(3);
         var saveLoad = new GameObject("SaveLoad").AddComponent<SaveLoad>();
-        saveLoad.SaveLong("TimeStampLog", (DateTime.Now + TimeSpan.FromMinutes(30 * (5 - lives) - 1)).ToFileTime());
+        saveLoad.SaveLong("TimeStampLog", (DateTime.Now + TimeSpan.FromMinutes(30 * (LivesManager.maxLives - lives) - 1)).ToFileTime());
         saveLoad.SaveInt("xY03k000", coins);
         return game.Boot();
     }

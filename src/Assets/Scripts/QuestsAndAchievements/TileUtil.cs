@@ -67,12 +67,12 @@ public class TileUtil : MonoBehaviour
 	// solid layer mask = -5;
 	public static Collider2D[] SolidCollidersAt(Vector3 pos)
 	{
-		return Physics2D.OverlapPointAll(pos, -5);
+		return Physics2D.OverlapPointAll(pos, Physics2D.DefaultRaycastLayers);
 	}
 	// fills cols
 	public static Collider2D[] SolidCollidersAtNonAlloc(Vector3 pos, Collider2D[] cols)
 	{
-		int count = Physics2D.OverlapPointNonAlloc(pos, cols, -5);
+		int count = Physics2D.OverlapPointNonAlloc(pos, cols, Physics2D.DefaultRaycastLayers);
 		System.Array.Clear(cols, count, cols.Length - count);
 		return cols;
 	}
