@@ -205,9 +205,9 @@ public class ColumnSorterSpawner : MonoBehaviour {
   }
 
   private Portal PortalOutAt(Transform testT) {
-    foreach (Portal inPortal in outPortals) {
-      if (Vector3.Distance(inPortal.transform.position, testT.position) < LayoutUtil.UnitScale * .2f) {
-        return inPortal;
+    foreach (Portal outPortal in outPortals) {
+      if (Vector3.Distance(outPortal.transform.position, testT.position) < LayoutUtil.UnitScale * .2f) {
+        return outPortal;
       }
     }
     return null;

@@ -9,14 +9,11 @@ using UnityEngine.UI;
 // Resources: each with the components, children, tag and collider its code asks for.
 public static class Tiles
 {
-    static GlobalRefs r;
-
     // every GameObject field of PrefabRefs gets its prefab
     public static void FillPrefabRefs(GlobalRefs refs)
     {
-        r = refs;
         foreach (FieldInfo f in typeof(PrefabRefs).GetFields(BindingFlags.Instance | BindingFlags.Public))
-            if (f.FieldType == typeof(GameObject)) f.SetValue(r.prefabs, Prefab(f.Name));
+            if (f.FieldType == typeof(GameObject)) f.SetValue(refs.prefabs, Prefab(f.Name));
     }
 
     static GameObject Prefab(string field)

@@ -111,9 +111,9 @@ public class LvUpRewardsManager : MonoBehaviour
         int highest = r.score.HighestScoredLevel() + 1;
         if (LastRewardedLevelNumber() == 0 && highest > 20)
         {
-            int num = highest / levelsNeededCount;
-            int num2 = num * levelsNeededCount;
-            r.saveLoad.SaveInt(lastLevelRewardedKey, num2 - levelsNeededCount);
+            int rewardsEarned = highest / levelsNeededCount;
+            int roundedLevel = rewardsEarned * levelsNeededCount;
+            r.saveLoad.SaveInt(lastLevelRewardedKey, roundedLevel - levelsNeededCount);
         }
     }
 }

@@ -473,13 +473,13 @@ public class TileUtil : MonoBehaviour
 	}
 	public static List<GameObject> TilesIn(List<GameObject> GOs)
 	{
-		List<GameObject> tileSlots = new List<GameObject>();
+		List<GameObject> tiles = new List<GameObject>();
 		foreach (GameObject go in GOs) {
 			if (go.tag.Contains("Tile")) {
-				tileSlots.Add(go.gameObject);
+				tiles.Add(go.gameObject);
 			}
 		}
-		return tileSlots;
+		return tiles;
 	}
 	public static int SpawnableGoalTypeCount(GoalType goalType)
 	{
@@ -562,18 +562,18 @@ public class TileUtil : MonoBehaviour
 	}
 	public static int MermaidsCount()
 	{
-		int matchers = 0;
+		int mermaids = 0;
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Tile")) {
 			if (go.name.Contains("Mermaid")) {
-				matchers++;
+				mermaids++;
 			}
 		}
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("OffBoard")) {
 			if (go.name.Contains("Mermaid")) {
-				matchers++;
+				mermaids++;
 			}
 		}
-		return matchers;
+		return mermaids;
 	}
 
 	public static List<GameObject> AllTilesInBox(Vector3 boxPos, Vector2 boxSize)
@@ -671,8 +671,8 @@ public class TileUtil : MonoBehaviour
 	public static Sprite SemiRandomUnlockedTileSpriteForTeapot()
 	{
 		List<Sprite> sprites = AllUnlockedTileSpritesForTeapot();
-		int count = Random.Range(0, sprites.Count);
-		return sprites[count];
+		int index = Random.Range(0, sprites.Count);
+		return sprites[index];
 	}
 	public static bool IsOverlayTile(GameObject tileGO)
 	{

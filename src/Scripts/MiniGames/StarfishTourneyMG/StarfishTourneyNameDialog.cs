@@ -37,8 +37,8 @@ public class StarfishTourneyNameDialog : MonoBehaviour {
     }
 
     private bool StringContainsBadWord(string testString) {
-        foreach (string var in r.gameSparksHub.badWords) {
-            if (testString.Contains(var)) {
+        foreach (string badWord in r.gameSparksHub.badWords) {
+            if (testString.Contains(badWord)) {
                 return true;
             }
         }
@@ -47,9 +47,9 @@ public class StarfishTourneyNameDialog : MonoBehaviour {
     }
     
     private void RemoveBadWordsFromInputText() {
-        foreach (string var in r.gameSparksHub.badWords) {
-            if (inputFieldName.text.Contains(var)) {
-                inputFieldName.text = inputFieldName.text.Replace(var, "-");
+        foreach (string badWord in r.gameSparksHub.badWords) {
+            if (inputFieldName.text.Contains(badWord)) {
+                inputFieldName.text = inputFieldName.text.Replace(badWord, "-");
             }
         }
     }
